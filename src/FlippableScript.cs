@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class FlippableScript : MonoBehaviour
+{
+	public void Flip()
+	{
+	}
+}

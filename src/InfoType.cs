@@ -1,0 +1,4 @@
+/// <summary>
+/// Kinds of info message the overlays can show.
+/// </summary>
+public enum InfoType { Simple, Error, Buy, Chain }

@@ -1,0 +1,5 @@
+public interface OverlayHandler {
+	void DidFinishShowingOverlay();
+	void DidFinishHidingOverlay();
+	void DidTapButton(int button);
+}

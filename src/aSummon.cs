@@ -1,0 +1,5 @@
+/// <summary>
+/// A single no-argument callback.
+/// </summary>
+public interface aSummon { void Call();
+}
