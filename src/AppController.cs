@@ -118,6 +118,11 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 			case 8:
 				this.TapOptionsTutorial();
 			break;
+			case 9:
+				this.mainScrollList.Hide();
+				this.mainScrollList.Enable(false);
+				this.ShowBoostMenu(1.2f);
+			break;
 			case 10:
 				this.TapOptionsAudio();
 			break;
@@ -237,16 +242,16 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		}
 		else
 		{
-			// With a stored language, a finished tutorial goes straight to the main menu.
-			// Otherwise the tutorial table starts behind the intro overlay.
+			// With a stored language, a finished tutorial shows the daily bonus, whose continue
+			// opens the main menu. Otherwise the tutorial table starts behind the intro overlay.
+			LanguageScript.Language = (LanguageScript.Languages)i;
 			if (TutorialController.TutorialComplete)
 			{
-				this.TapBonusContinue();
+				OverlayScript.Default.ShowDailyBonus(this.ConsecutiveDays);
 			}
 			//DIDN'T COMPLETE TUTORIALS
 			else
 			{
-				LanguageScript.Language = (LanguageScript.Languages)i;
 				this.currentPhase = AppScene.None;
 				
 				this.DidEnterGameMode();
@@ -372,6 +377,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		{
 			GameCenterController.Default.Authenticate();
 		}
+		this.facebookCtrl.Init();
 	}
 	
 	public void DidAuthenticate(string userId, string userName)
@@ -703,7 +709,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 	{
 		this.SwitchScene(AppScene.BoostMenu, 0f);
 		this.DidEnterBoostMenu();
-		this.objectCtrl.CallBack(this.gameObject, "HideBoosts2", 0.05f);
+		this.objectCtrl.CallBack(this.gameObject, "HideBoosts", 0.05f);
 	}
 	
 	public void StartSquareTutorial()
@@ -985,7 +991,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 	private void AddToLocalScores(int score)
 	{
 		// The default value seeds the table with ten preset entries.
-		string localS = PlayerPrefs.GetString(AppController.keyLocalScores, "Our heroes;10000*----------------;9000*Threes!;8000*Zengrams;7000*Hoplite;6000*100 Rogues;5000*Blockwick;4000*Trainyard;3000*Drop7;2000*Aqueduct;1000");
+		string localS = PlayerPrefs.GetString(AppController.keyLocalScores, "Our heroes;100000*----------------;90000*Threes!;80000*Zengrams;70000*Hoplite;60000*100 Rogues;50000*Blockwick;40000*Trainyard;30000*Drop7;20000*Aqueduct;10000");
 		string newS = String.Empty;
 		string[] ss = localS.Split("*"[0]);
 		int c = 0;
@@ -1178,9 +1184,10 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 	
 	public void TapBoostMissions()
 	{
-		// Slides the boost menu 14 units off to the left. TapMissionBack moves it back to the
-		// origin.
+		// Slides the boost menu 14 units off to the left and the mission scroll in. TapMissionBack
+		// moves both back.
 		iTween.MoveTo(this.menus[this.sceneMenu[(int)AppScene.BoostMenu]].gameObject, Vector3.left * 14f, 1f);
+		MissionScroll.main.Show(0);
 	}
 
 	public void DidTapMissionStart(int index)
@@ -1204,6 +1211,14 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		ObjectController.Default.CallBack(this.gameObject, "ShowGoTable", 0.5f);
 	}
 	
+	/// <summary>
+	/// The missions menu has slid out: the background part goes with it, as in MissionScroll.DidHide.
+	/// </summary>
+	private void DidHideMissions()
+	{
+		BackgroundScript.ShowPart(false);
+	}
+	
 	public void ShowGoTable()
 	{
 		this.tableCtrl.transform.position = new Vector3(0f, 0f, -2f);
@@ -1217,6 +1232,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		if (this.currentPhase == AppScene.BoostMenu)
 		{
 			iTween.MoveTo(this.menus[this.sceneMenu[(int)AppScene.BoostMenu]].gameObject, Vector3.zero, 1f);
+			MissionScroll.main.Hide();
 		}
 		else
 		{

@@ -22,7 +22,7 @@ public class ScoreScript : MonoBehaviour {
 		scoreLabel = gameObject.GetComponent("TextMesh") as TextMesh;
 	}
 
-	public void Reset(int score, bool showZero, string preText = "", string postText = "") {
+	public void Reset(int score, bool showZero = true, string preText = "", string postText = "") {
 		this.score = score;
 		this.preText = preText;
 		this.postText = postText;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Scrollable leaderboard: style 1 lists friends' scores and style 2 local ones. Buttons are
+/// Scrollable leaderboard: style 1 lists friends' scores and style 2 the leaderboard's or local ones. Buttons are
 /// indexed from 0, so button style-1 is the lit one.
 /// </summary>
 public class ScoresPanelScript : aCameraScroll, IsStateButtonDelegate {
@@ -137,9 +137,9 @@ public class ScoresPanelScript : aCameraScroll, IsStateButtonDelegate {
 		}
 		else {
 			fbLoginButton.gameObject.SetActive(false);
-			// Local scores are "name;value" records joined by '*', with a default list when
-			// nothing is saved.
-			string data = PlayerPrefs.GetString(AppController.keyLocalScores, "Our heroes;100000*----------------;90000*Threes!;80000*Zengrams;70000*Hoplite;60000*100 Rogues;50000*Blockwick;40000*Trainyard;30000*Drop7;20000*Aqueduct;10000");
+			// The leaderboard's scores once loaded, else the local ones: "name;value" records
+			// joined by '*', with a default list when nothing is saved.
+			string data = AppController.Default.gcScores.Length > 0 ? AppController.Default.gcScores : PlayerPrefs.GetString(AppController.keyLocalScores, "Our heroes;100000*----------------;90000*Threes!;80000*Zengrams;70000*Hoplite;60000*100 Rogues;50000*Blockwick;40000*Trainyard;30000*Drop7;20000*Aqueduct;10000");
 			if (data.Length < 0) {
 				return;
 			}

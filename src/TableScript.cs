@@ -1917,7 +1917,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		} else {
 			isPaused = false;
 			SetPhase(TablePhase.EndPhase);
-			AppController.Default.EndGame(game.GetEndType(), false);
+			AppController.Default.EndGame(EndType.Quit, false);
 		}
 	}
 

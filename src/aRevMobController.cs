@@ -86,6 +86,7 @@ public class aRevMobController : MonoBehaviour, IsButtonDelegate, IRevMobListene
 		selectedScreen = Random.Range(0, screenImages.Length);
 		customScreen.stateSprites[0] = screenImages[selectedScreen];
 		customScreen.stateSprites[1] = screenImages[selectedScreen];
+		customScreen.Refresh();
 		customScreen.gameObject.SetActive(true);
 	}
 
@@ -112,6 +113,7 @@ public class aRevMobController : MonoBehaviour, IsButtonDelegate, IRevMobListene
 		selectedBanner = Random.Range(0, bannerImages.Length);
 		customBanner.stateSprites[0] = bannerImages[selectedBanner];
 		customBanner.stateSprites[1] = bannerImages[selectedBanner];
+		customBanner.Refresh();
 		customBanner.gameObject.SetActive(true);
 	}
 
@@ -134,6 +136,7 @@ public class aRevMobController : MonoBehaviour, IsButtonDelegate, IRevMobListene
 	private void Test() {
 		Invoke("ShowBanner", 2f);
 	}
+	private void ShowBanner() { ShowBanner(null); }
 
 	public static void HideBanner() {
 		if (main.banner != null) {
@@ -195,8 +198,9 @@ public class aRevMobController : MonoBehaviour, IsButtonDelegate, IRevMobListene
 	}
 
 	private void DidFailBannerLoad() {
+		ShowCustomBanner();
 		if (bannerFailCallback != null) {
-			screenFailCallback();
+			bannerFailCallback();
 		}
 	}
 

@@ -1,10 +1,11 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Reads the first touch every frame and sends press, swipe and release events to the aMenuElement
 /// under it on the interface layer.
 /// </summary>
-public class anInterfaceController2 : aRoot<anInterfaceController2>
+public class anInterfaceController : aRoot<anInterfaceController>
 {
 	public const int defaultLayerId = 18;
 	public static readonly string layerName = "Interface";
@@ -13,6 +14,8 @@ public class anInterfaceController2 : aRoot<anInterfaceController2>
 	private bool tapped = false;
 	private Vector3 tapPosition = Vector3.zero;
 	private aMenuElement currentElement;
+	// the checked radio button of each group (the buttons under one parent)
+	private Dictionary<Transform, aButton> radioButtons = new Dictionary<Transform, aButton>();
 
 	private void Awake()
 	{
@@ -28,6 +31,24 @@ public class anInterfaceController2 : aRoot<anInterfaceController2>
 		{
 			calvovo.Log.Error(button.name + "(aButton) is not on the right interface layer");
 		}
+	}
+
+	/// <summary>
+	/// A radio button was checked: the one checked before in its group is unchecked.
+	/// </summary>
+	public static void ChangeRadioButton(aButton button)
+	{
+		Transform group = button.transform.parent;
+		if(group == null)
+		{
+			return;
+		}
+		aButton current;
+		if(main.radioButtons.TryGetValue(group, out current) && current != null && current != button)
+		{
+			current.Uncheck();
+		}
+		main.radioButtons[group] = button;
 	}
 
 	private bool DidTap()

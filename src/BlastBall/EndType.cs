@@ -2,5 +2,5 @@ namespace BlastBall {
 	/// <summary>
 	/// None marks a game that has not ended.
 	/// </summary>
-	public enum EndType { None, Quit, Complete, Bomb, Fillup }
+	public enum EndType { None, Quit, Complete, Bomb, Fillup, Fail }
 }

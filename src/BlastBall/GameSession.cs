@@ -190,6 +190,7 @@ public class GameSession : IAppEventHandler {
     }
     
     public void ResetSettings() {
+        EventStack.Reset();
         endType         = EndType.None;
         turns           = 0;
         rowsMade        = 0;
@@ -486,9 +487,10 @@ public class GameSession : IAppEventHandler {
     private void ResetPreviousMoves() {
         List<AppEvent> events = EventStack.GetLastMoves();
         
+        table.ClearPreviousMoves( this );
         foreach ( AppEvent appEvent in events ) {
             if ( appEvent != null ) {
-                table.squares[ appEvent.SquareId ].lastMove = appEvent.Move.direction;
+                table.squares[ appEvent.Move.squareId ].lastMove = appEvent.Move.direction;
             }
 	    }
     }

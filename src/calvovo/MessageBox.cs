@@ -1,0 +1,4 @@
+// Imported by MissionInfoScript; nothing in it is used.
+namespace calvovo.MessageBox
+{
+}

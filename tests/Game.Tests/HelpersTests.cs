@@ -1,0 +1,78 @@
+using calvovo;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class HelpersTests
+	{
+		[Fact]
+		public void SavedRecordsReadBackAsAccStatusGoSessionAndASessionWriteThem()
+		{
+			Host.Clear();
+			PlayerPrefs.DeleteAll();
+			AccStatus status = new AccStatus(new AccStatus("{635000000000000000;4321;2051203;{2015,3,7,4};{9,12,40,3,1}}").ToString());
+			Assert.Equal("{635000000000000000;4321;2051203;{2015,3,7,4};{9,12,40,3,1}}", status.ToString());
+			Assert.Equal(new[] { 5, 12, 3 }, status.missionStatus);
+			Assert.Equal(40, status.rows);
+
+			new GameObject("GoSession").AddComponent<GoSession>().SetStatus(7, 3);
+			Assert.DoesNotContain(";", PlayerPrefs.GetString("SessionInfo"));
+			int[] levels = new GameObject("GoSession").AddComponent<GoSession>().levelStatus;
+			Assert.Equal(250, levels.Length);
+			Assert.Equal(new[] { 3, 1, 0 }, new[] { levels[7], levels[25], levels[26] });
+
+			// aSession joins its fields with ';' after '>', two of them int arrays.
+			string[] fields = new aSession().Serialize().Split('>')[1].Split(';');
+			Assert.Equal(6, fields.Length);
+			Assert.Equal(new int[10], Parse.IntArray(fields[5], 10));
+		}
+
+		[Fact]
+		public void MissionProgressReachesItsGoalAndOnlyPerGameMissionsResetAfterAGame()
+		{
+			Host.Clear();
+			PlayerPrefs.DeleteAll();
+			GameObject go = new GameObject("AppController");
+			go.SetActive(false);
+			AppController app = go.AddComponent<AppController>();
+			AccSession.SetLocalUser();
+
+			// Group 4: "Use 3 purple special balls in one game" is its mission 1.
+			AccSession.CurrentStatus.LevelInfo = 4000000;
+			app.DidCompleteMission(MissionType.Use3Changes, 0);
+			app.DidCompleteMission(MissionType.Use3Changes, 0);
+			AccSession.CurrentStatus.ResetMissions();
+			Assert.Equal(0, app.GetMission(1));
+			for (int i = 0; i < 3; i++) {
+				Assert.False(app.MissionCompleted(MissionType.Use3Changes));
+				app.DidCompleteMission(MissionType.Use3Changes, 0);
+			}
+			AccSession.CurrentStatus.ResetMissions();
+			Assert.True(app.MissionCompleted(MissionType.Use3Changes));
+
+			// Group 10: "Use 5 Unscrews" (mission 2) counts across games.
+			AccSession.CurrentStatus.LevelInfo = 10000000;
+			app.DidCompleteMission(MissionType.Use5Unscrew, 0);
+			AccSession.CurrentStatus.ResetMissions();
+			Assert.Equal(1, app.GetMission(2));
+		}
+
+		[Fact]
+		public void TutorialStepsAreKeptInThePrefs()
+		{
+			Host.Clear();
+			PlayerPrefs.DeleteAll();
+			TutorialController.SetTutorial(TutorialTypes.ScrewTutorial, true);
+			TutorialController.TutorialComplete = true;
+			TutorialController.LoadTutorialInfo();
+			Assert.True(TutorialController.Done(TutorialTypes.ScrewTutorial));
+			Assert.False(TutorialController.Done(TutorialTypes.BombTutorial));
+			Assert.True(TutorialController.TutorialComplete);
+
+			PlayerPrefs.DeleteAll();
+			TutorialController.LoadTutorialInfo();
+			Assert.False(TutorialController.TutorialComplete);
+		}
+	}
+}

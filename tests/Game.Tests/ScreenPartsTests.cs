@@ -1,0 +1,104 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class ScreenPartsTests
+	{
+		[Fact]
+		public void ChoosingALanguageRelabelsARegisteredLabel()
+		{
+			Host.Clear();
+			PlayerPrefs.DeleteAll();
+			GameObject go = new GameObject("title");
+			TextMesh text = go.AddComponent<TextMesh>();
+			aLanguageLabel label = go.AddComponent<aLanguageLabel>();
+			label.type = LanguageScript.StringType.ButtonLabels;
+			label.index = 2;
+			Host.Frame();
+			try {
+				Assert.Equal("Continue", text.text);
+				LanguageScript.Language = LanguageScript.Languages.German;
+				Assert.Equal("Weiter", text.text);
+			} finally {
+				LanguageScript.Language = LanguageScript.Languages.English;
+			}
+		}
+
+		/// <summary>The AppScene that the start builds, with boosts 0 to days unlocked.</summary>
+		static IsButtonDelegate BoostMenu(int days)
+		{
+			Host.Clear();
+			PlayerPrefs.DeleteAll();
+			Scenes.Register();
+			Application.LoadLevel(Scenes.App);
+			Host.Frame();
+			AccSession.CurrentStatus.consecutiveDays = days;
+			return BoostMenuScript.Default;
+		}
+
+		[Fact]
+		public void BoostsSelectedInTheBoostMenuGoToTheTable()
+		{
+			IsButtonDelegate boosts = BoostMenu(3);
+			boosts.DidReleaseButton(4);	// boost 3: Rewind
+			AppController.Default.ShowGoTable();
+			Assert.True(TableScript.Default.HasRewind());
+		}
+
+		[Fact]
+		public void ALockedBoostOrASeventhIsNotSelected()
+		{
+			IsButtonDelegate boosts = BoostMenu(9);
+			for (int i = 1; i <= 7; i++) {
+				boosts.DidReleaseButton(i);
+			}
+			Assert.False(BoostController.Default.IsSelected(6));
+			Assert.Equal(LanguageScript.GetText(LanguageScript.StringType.BoostMessages, 2), BoostController.Default.descriptionLabel.text);
+
+			boosts.DidReleaseButton(1);	// deselected: room for the seventh again
+			AccSession.CurrentStatus.consecutiveDays = 5;
+			boosts.DidReleaseButton(7);
+			Assert.False(BoostController.Default.IsSelected(6));
+			Assert.Equal(LanguageScript.GetText(LanguageScript.StringType.BoostMessages, 1), BoostController.Default.descriptionLabel.text);
+		}
+
+		[Fact]
+		public void DraggingTheSoundBarSetsTheVolumeThatTapAudioBackKeeps()
+		{
+			Host.Clear();
+			PlayerPrefs.DeleteAll();
+			GameObject cam = new GameObject("camera");
+			cam.transform.position = new Vector3(0f, 0f, -10f);
+			cam.AddComponent<Camera>().orthographicSize = 8f;
+			new GameObject("input").AddComponent<anInterfaceController>();
+			new GameObject("sound").AddComponent<SoundController>();
+			new GameObject("music").AddComponent<MusicController>();
+			GameObject appGo = new GameObject("app");
+			appGo.SetActive(false);	// not woken: its Awake starts the whole game
+			AppController app = appGo.AddComponent<AppController>();
+			app.objectCtrl = new GameObject("objects").AddComponent<ObjectController>();
+			app.menus = new aMenu[10];
+
+			GameObject bar = new GameObject("SoundBar");
+			bar.layer = anInterfaceController.defaultLayerId;
+			bar.AddComponent<BoxCollider>().size = new Vector3(5f, 1f, 0.1f);
+			aScrollBar soundBar = bar.AddComponent<aScrollBar>();
+			soundBar.index = 2;
+			soundBar.knob = new GameObject("SoundKnob").transform;
+			soundBar.knob.parent = bar.transform;
+			soundBar.SetPos(0.5f);
+
+			// 60 pixels a unit (960 pixels for 16 units): a drag of 60 pixels along the 4 units of the bar adds 0.25
+			Host.Touch(TouchPhase.Began, new Vector2(320f, 480f));
+			Host.Touch(TouchPhase.Moved, new Vector2(380f, 480f));
+			Host.Touch(TouchPhase.Ended, new Vector2(380f, 480f));
+			Host.Run(0.05f);
+			Assert.Equal(0.75f, SoundController.Default.Volume, 3);
+			Assert.Equal(1f, soundBar.knob.localPosition.x, 3);
+
+			((IsButtonDelegate)app).DidReleaseButton(12);	// the audio menu's back button
+			Assert.Equal(0.75f, PlayerPrefs.GetFloat("sv"), 3);
+		}
+	}
+}

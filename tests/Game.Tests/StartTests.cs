@@ -1,0 +1,220 @@
+using System.Globalization;
+using System.Reflection;
+using BlastBall;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The jobs of the game played from the start: the scenes it builds, driven by its typed commands.
+	/// </summary>
+	public class StartTests
+	{
+		/// <summary>A start from the intro; played: the language was chosen and the tutorial done before.</summary>
+		static void Start(bool played)
+		{
+			Host.Clear();
+			PlayerPrefs.DeleteAll();
+			typeof(AccSession).GetField("current", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			Social.Active = new Local();
+			FB.Logout();
+			LanguageScript.Language = LanguageScript.Languages.English;
+			if (played) {
+				PlayerPrefs.SetInt("Language", 0);
+				TutorialController.SetTutorial(TutorialTypes.GameTutorial, true);
+			}
+			Scenes.Register();
+			Application.LoadLevel(Scenes.Intro);
+			Do("wait 3");
+		}
+
+		static void Do(params string[] commands)
+		{
+			foreach (string command in commands)
+				Program.Run(command.Split(' '));
+		}
+
+		static bool Shows(string text)
+		{
+			return Program.Screen().Contains(text);
+		}
+
+		static void ToMainMenu()
+		{
+			Do("tap ClaimButton", "wait 1", "tap BonusOkButton", "wait 4");
+		}
+
+		static void StartGame(string playButton)
+		{
+			Do("tap " + playButton, "wait 2", "tap OverlayOk", "wait 6");
+			SkipInfo();
+		}
+
+		/// <summary>A screw's or bomb's first appearance holds the board until its info is read.</summary>
+		static void SkipInfo()
+		{
+			TutorialPhase info = TutorialController.Default.GetCurrentPhase();
+			if (info == TutorialPhase.ScrewInfo || info == TutorialPhase.BombInfo)
+				Do("wait 1.5", "tap TutorialInfoContinue", "wait 0.5");
+		}
+
+		static GameSession Game
+		{
+			get { return (GameSession)typeof(TableScript).GetField("game", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(TableScript.Default); }
+		}
+
+		static string At(Vector3 world)
+		{
+			Vector3 p = Camera.main.WorldToScreenPoint(world);
+			return p.x.ToString(CultureInfo.InvariantCulture) + " " + p.y.ToString(CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>A turn as a player plays it: the ball dragged onto an empty spot, then a square slid into a gap.</summary>
+		static void PlayTurn()
+		{
+			GameSession game = Game;
+			for (int cell = 0; cell < 64 && game.phase == GameSession.Phase.PlaceOrb; cell++)
+				if (game.GetOrb(cell / 8, cell % 8) != null && game.GetOrb(cell / 8, cell % 8).IsEmpty)
+					Do("down OrbSlot", "up " + At(TableScript.GetOrbPos(cell / 8, cell % 8)), "wait 0.5");
+			int[] dl = { 0, 0, 1, -1 }, dc = { 1, -1, 0, 0 };
+			for (int i = 0; i < 64 && game.phase == GameSession.Phase.SlideSquare && !game.IsOver; i++) {
+				int l = i / 16, c = i / 4 % 4, l2 = l + dl[i % 4], c2 = c + dc[i % 4];
+				if (game.GetSquare(l, c) == null || l2 < 0 || l2 > 3 || c2 < 0 || c2 > 3 || game.GetSquare(l2, c2) != null) continue;
+				Vector3 from = TableScript.GetSquarePos(l, c), to = TableScript.GetSquarePos(l2, c2);
+				Do("down " + At(from), "move " + At((from + to) / 2f), "up " + At(to), "wait 1");
+			}
+			SkipInfo();
+		}
+
+		static void PlayGame()
+		{
+			for (int turn = 0; turn < 60 && !Game.IsOver; turn++)
+				PlayTurn();
+			Do("wait 8");
+		}
+
+		[Fact]
+		public void FirstStartAsksTheLanguageThenStartsTheTutorialThatPauseSkips()
+		{
+			Start(false);
+			Assert.True(Shows("LanguageSpanishLabel \"Espagnol\""));
+			Do("tap LanguageEnglish", "tap LanguageOk", "wait 3");
+			Assert.Equal(0, PlayerPrefs.GetInt("Language"));
+			Assert.True(Shows("OverlayTitle \"Welcome to Blastball!\""));
+			Do("tap OverlayOk", "wait 6");
+			Assert.True(Shows("Drag the ball below to the blinking area."));
+			Do("tap PauseButton", "wait 2", "tap OverlayOk", "wait 4");
+			Assert.True(TutorialController.TutorialComplete);
+			Assert.True(Shows("EntryName \"1. Our heroes\""));
+		}
+
+		[Fact]
+		public void LaterStartOffersTheDailyBonusThenTheMainMenuWithTheScores()
+		{
+			Start(true);
+			Assert.True(Shows("OverlayTitle \"Daily Boost Bonus\""));
+			Do("tap ClaimButton", "wait 1");
+			Assert.Equal(0, DailyBonusMenuScript.DailyStatus);
+			Do("tap BonusOkButton", "wait 4");
+			Assert.True(Shows("PlayButtonLabel \"Go\""));
+			Assert.True(Shows("EntryScore \"10.000\""));
+		}
+
+		[Fact]
+		public void AGameFromTheMainMenuRunsOutOfTurnsIntoTheEndMenu()
+		{
+			Start(true);
+			ToMainMenu();
+			Do("tap PlayButton", "wait 2");
+			Assert.True(Shows("OverlayOkLabel \"Go\""));
+			Do("tap OverlayOk", "wait 6");
+			Assert.True(Shows("TurnsLeft \"25 TURNS\""));
+			PlayTurn();
+			Assert.True(Shows("TurnsLeft \"24 TURNS\""));
+			PlayGame();
+			int score = AppController.Default.endScript.Score;
+			Assert.Equal(AppController.AppScene.ClassicEndMenu, AppController.Default.CurrentScene);
+			Assert.True(Shows("EndScore \"" + calvovo.Functions.ValueToScore(score) + "\""));
+			Assert.Equal(score, AccSession.CurrentStatus.score);
+		}
+
+		[Fact]
+		public void PauseGoesBackToTheGameOrQuitsToTheMainMenu()
+		{
+			Start(true);
+			ToMainMenu();
+			StartGame("PlayButton");
+			Do("tap PauseButton", "wait 2");
+			Assert.True(Shows("OverlayMessage \"Are you sure you want to quit?\""));
+			Do("tap OverlayCancel", "wait 2");
+			PlayTurn();
+			Assert.Equal(1, Game.Turns);
+			Do("tap PauseButton", "wait 2", "tap OverlayOk", "wait 4");
+			Assert.Equal(AppController.AppScene.MainMenuWithScores, AppController.Default.CurrentScene);
+			Assert.True(Shows("PlayButtonLabel"));
+		}
+
+		[Fact]
+		public void BoostsChosenInTheBoostMenuGoIntoTheGame()
+		{
+			Start(true);
+			ToMainMenu();
+			Do("tap BoostsButton", "wait 3", "tap Boost1", "wait 1");
+			Assert.True(Shows("BoostTitle \"Unscrew\""));
+			StartGame("BoostPlayButton");
+			Assert.True(Game.HasBoost(0));
+		}
+
+		[Fact]
+		public void TheMissionsScreenShowsTheCurrentThreeMissions()
+		{
+			Start(true);
+			ToMainMenu();
+			Do("tap BoostsButton", "wait 3", "tap BoostMissionsButton", "wait 3");
+			Assert.True(Shows("MissionText \"Blast a horizontal row\""));
+			Assert.True(Shows("MissionText \"Blast a vertical row\""));
+			Do("tap MissionsBackButton", "wait 2");
+			Assert.True(Shows("BoostPlayButtonLabel"));
+		}
+
+		[Fact]
+		public void OptionsSetTheAudioForLaterStartsTheLanguageTheTutorialAndTheSignIns()
+		{
+			Start(true);
+			ToMainMenu();
+			Do("tap OptionsButton", "wait 3", "tap AudioButton", "wait 3", "tap MusicButton");
+			Assert.True(Shows("MusicButtonLabel \"Music is Off\""));
+			Do("down MusicBar", "move 60 660", "up 60 660", "tap AudioBackButton", "wait 3");
+			Do("tap LanguageButton", "wait 3", "tap LanguageGerman", "tap LanguageOk", "wait 3");
+			Assert.True(Shows("LanguageButtonLabel \"Sprache\""));
+			Do("tap TutorialButton", "wait 3", "tap OverlayOk", "wait 3", "tap FacebookButton", "tap LeaderboardButton");
+			Assert.False(TutorialController.TutorialComplete);
+			Assert.True(Shows("FacebookButtonLabel \"Facebook Logout\""));
+			Assert.True(GameCenterController.IsLoggedIn);
+
+			Application.LoadLevel(Scenes.App);
+			Do("wait 1");
+			Assert.Equal(0f, MusicController.Default.Volume);
+			Assert.Equal("Musik ist Aus", AppController.Default.musicLabel.text);
+		}
+
+		[Fact]
+		public void TheEndMenuPlaysAgainAndTheFourthGameAsksForARating()
+		{
+			Start(true);
+			ToMainMenu();
+			AccSession.CurrentStatus.games = 3;
+			StartGame("PlayButton");
+			PlayGame();
+			Do("ad close", "wait 4");
+			Assert.True(Shows("EndPlayButtonLabel"));
+			Do("tap EndMainButton", "wait 1");
+			Assert.True(NativeAlert.IsShowing);
+			Do("alert 2", "wait 3");
+			Assert.False(NativeAlert.IsShowing);
+			Assert.True(Shows("PlayButtonLabel"));
+		}
+	}
+}
