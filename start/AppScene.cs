@@ -162,7 +162,7 @@ public static partial class Scenes
 			menu.transform.parent = null;
 		}
 		Wake(holder, roots);
-		scene = null;
+		scene = prefabs = null;
 		app = null;
 		objects = null;
 	}

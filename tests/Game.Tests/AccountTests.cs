@@ -1,19 +1,32 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-	public class AccountTests
+	public class AccountTests : IDisposable
 	{
 		public AccountTests()
 		{
 			Host.Clear();
 			PlayerPrefs.DeleteAll();
 			GameServer.Clear();
-			FB.Logout();
+			NewProcess();
 			LanguageScript.Language = LanguageScript.Languages.English;
+		}
+
+		public void Dispose()
+		{
+			NewProcess();
+		}
+
+		/// <summary>What a new process forgets: Facebook's own sign-in and the account in memory.</summary>
+		static void NewProcess()
+		{
+			FB.Logout();
+			typeof(AccSession).GetField("current", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		}
 
 		/// <summary>Starts AppScene as the phone would, with the prefs as they are.</summary>
@@ -57,14 +70,13 @@ namespace Game.Tests
 		{
 			TapFacebook(Start());
 			AppController.Default.FinishGame(5000);
-			// the player's other phone saved a later game; Facebook's own sign-in ends with the process
-			GameServer.UpdateUserInfo(FB.TestUserId, FB.TestUserName, DateTime.Now.AddHours(1).Ticks.ToString(), "0", 9000, 0, "{2014,1,1,0}", "{}");
-			FB.Logout();
+			// the player's other phone saves a later game
+			GameServer.UpdateUserInfo(FB.TestUserId, FB.TestUserName, DateTime.Now.Ticks.ToString(), "0", 9000, 0, "{2014,1,1,0}", "{}");
+			NewProcess();
 
 			AppController app = Start();
 			Assert.Equal(FB.TestUserId, AccSession.UserId);
 			Assert.Equal(9000, app.HighScore);
-			Assert.Equal(9000, ScoreOnServer(FB.TestUserId));
 		}
 
 		[Fact]

@@ -22,6 +22,7 @@ namespace Game.Tests
 		public void Dispose()
 		{
 			RevMob.Online = true;
+			RevMob.HasAds = true;
 			Scenes.Register();
 		}
 
@@ -85,6 +86,15 @@ namespace Game.Tests
 			string printed = Printed(() => Do("tap CustomScreenAd", "wait 3"));
 			Assert.Contains("OpenURL: " + aRevMobController.main.screenLings[0], printed);
 			Assert.False(Shows("CustomScreenAd"));
+			Assert.True(Shows("EndPlayButtonLabel"));
+		}
+
+		[Fact]
+		public void WithNoAdToShowTheEndMenuOpensAtOnce()
+		{
+			RevMob.HasAds = false;
+			EndSecondGame();
+			Assert.False(RevMob.IsShowingFullscreen);
 			Assert.True(Shows("EndPlayButtonLabel"));
 		}
 

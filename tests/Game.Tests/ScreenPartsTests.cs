@@ -25,7 +25,8 @@ namespace Game.Tests
 			}
 		}
 
-		/// <summary>The AppScene that the start builds, with boosts 0 to days unlocked.</summary>
+		/// <summary>The AppScene that the start builds, with boosts 0 to days unlocked and none selected (the account
+		/// of an earlier test in this process is saved again when the scene sets the local user).</summary>
 		static IsButtonDelegate BoostMenu(int days)
 		{
 			Host.Clear();
@@ -34,6 +35,7 @@ namespace Game.Tests
 			Application.LoadLevel(Scenes.App);
 			Host.Frame();
 			AccSession.CurrentStatus.consecutiveDays = days;
+			AccSession.CurrentStatus.boosts = 0;
 			return BoostMenuScript.Default;
 		}
 
@@ -41,26 +43,35 @@ namespace Game.Tests
 		public void BoostsSelectedInTheBoostMenuGoToTheTable()
 		{
 			IsButtonDelegate boosts = BoostMenu(3);
-			boosts.DidReleaseButton(4);	// boost 3: Rewind
-			AppController.Default.ShowGoTable();
-			Assert.True(TableScript.Default.HasRewind());
+			try {
+				boosts.DidReleaseButton(4);	// boost 3: Rewind
+				AppController.Default.ShowGoTable();
+				Assert.True(TableScript.Default.HasRewind());
+			} finally {
+				AccSession.CurrentStatus.boosts = 0;
+			}
 		}
 
 		[Fact]
 		public void ALockedBoostOrASeventhIsNotSelected()
 		{
 			IsButtonDelegate boosts = BoostMenu(9);
-			for (int i = 1; i <= 7; i++) {
-				boosts.DidReleaseButton(i);
-			}
-			Assert.False(BoostController.Default.IsSelected(6));
-			Assert.Equal(LanguageScript.GetText(LanguageScript.StringType.BoostMessages, 2), BoostController.Default.descriptionLabel.text);
+			try {
+				for (int i = 1; i <= 7; i++) {
+					boosts.DidReleaseButton(i);
+				}
+				Assert.False(BoostController.Default.IsSelected(6));
+				Assert.Equal(LanguageScript.GetText(LanguageScript.StringType.BoostMessages, 2), BoostController.Default.descriptionLabel.text);
 
-			boosts.DidReleaseButton(1);	// deselected: room for the seventh again
-			AccSession.CurrentStatus.consecutiveDays = 5;
-			boosts.DidReleaseButton(7);
-			Assert.False(BoostController.Default.IsSelected(6));
-			Assert.Equal(LanguageScript.GetText(LanguageScript.StringType.BoostMessages, 1), BoostController.Default.descriptionLabel.text);
+				boosts.DidReleaseButton(1);	// deselected: room for the seventh again
+				AccSession.CurrentStatus.consecutiveDays = 5;
+				boosts.DidReleaseButton(7);
+				Assert.False(BoostController.Default.IsSelected(6));
+				Assert.Equal(LanguageScript.GetText(LanguageScript.StringType.BoostMessages, 1), BoostController.Default.descriptionLabel.text);
+			} finally {
+				AccSession.CurrentStatus.boosts = 0;
+				AccSession.CurrentStatus.consecutiveDays = 0;
+			}
 		}
 
 		[Fact]

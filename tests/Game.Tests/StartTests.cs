@@ -13,7 +13,7 @@ namespace Game.Tests
 	public class StartTests
 	{
 		/// <summary>A start from the intro; played: the language was chosen and the tutorial done before.</summary>
-		static void Start(bool played)
+		static void Start(bool played, string account = null)
 		{
 			Host.Clear();
 			PlayerPrefs.DeleteAll();
@@ -25,6 +25,8 @@ namespace Game.Tests
 				PlayerPrefs.SetInt("Language", 0);
 				TutorialController.SetTutorial(TutorialTypes.GameTutorial, true);
 			}
+			if (account != null)
+				PlayerPrefs.SetString("l22", account);
 			Scenes.Register();
 			Application.LoadLevel(Scenes.Intro);
 			Do("wait 3");
@@ -75,6 +77,7 @@ namespace Game.Tests
 		static void PlayTurn()
 		{
 			GameSession game = Game;
+			SkipInfo();
 			for (int cell = 0; cell < 64 && game.phase == GameSession.Phase.PlaceOrb; cell++)
 				if (game.GetOrb(cell / 8, cell % 8) != null && game.GetOrb(cell / 8, cell % 8).IsEmpty)
 					Do("down OrbSlot", "up " + At(TableScript.GetOrbPos(cell / 8, cell % 8)), "wait 0.5");
@@ -113,17 +116,20 @@ namespace Game.Tests
 		[Fact]
 		public void LaterStartOffersTheDailyBonusThenTheMainMenuWithTheScores()
 		{
-			Start(true);
+			// the local account played yesterday, on its third day in a row
+			System.DateTime day = System.DateTime.Now.AddDays(-1);
+			Start(true, "Local Player={1;0;0;{" + day.Year + "," + day.Month + "," + day.Day + ",2};{0,0,0,0,0}}={0;0;0;{2014,1,1,0};{0,0,0,0,0}}");
 			Assert.True(Shows("OverlayTitle \"Daily Boost Bonus\""));
+			Assert.True(Shows("TodaysBoostName \"Rewind\""));
 			Do("tap ClaimButton", "wait 1");
-			Assert.Equal(0, DailyBonusMenuScript.DailyStatus);
+			Assert.Equal(3, DailyBonusMenuScript.DailyStatus);
 			Do("tap BonusOkButton", "wait 4");
 			Assert.True(Shows("PlayButtonLabel \"Go\""));
 			Assert.True(Shows("EntryScore \"10.000\""));
 		}
 
 		[Fact]
-		public void AGameFromTheMainMenuRunsOutOfTurnsIntoTheEndMenu()
+		public void AGameFromTheMainMenuPlaysToItsEndAndTheEndMenu()
 		{
 			Start(true);
 			ToMainMenu();
