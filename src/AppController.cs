@@ -1216,7 +1216,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 	/// </summary>
 	private void DidHideMissions()
 	{
-		BackgroundScript.ShowPart(false);
+		MissionScroll.main.DidHide();
 	}
 	
 	public void ShowGoTable()

@@ -140,7 +140,7 @@ public static class Program
 			if (cam == null) continue;
 			Vector3 v = cam.WorldToViewportPoint(p);
 			if (v.z <= 0f || v.x < -0.001f || v.x > 1.001f || v.y < -0.001f || v.y > 1.001f) continue;
-			if (cam != main)
+			if (cam != main && main != null)
 			{
 				Vector3 s = cam.ViewportToScreenPoint(v);
 				at = main.ScreenToWorldPoint(new Vector3(s.x, s.y, -main.transform.position.z));

@@ -1,8 +1,7 @@
 // Stands in for SimpleJSON's JSONNode (a JSON asset for Unity, an outside asset; not its code): only what
-// SimpleJSON/JSON.cs calls, JSONNode.Parse, handed on to LitJson's parser. A node reads a member by key or an
-// element by index (a missing one reads as an empty node), its Value as text, AsInt, and its Count.
+// SimpleJSON/JSON.cs calls, JSONNode.Parse, handed on to LitJson's parser, and what reading the result takes:
+// a member by key or an element by index (a missing one reads as an empty node) and its Value as text.
 using System.Collections;
-using System.Globalization;
 using LitJson;
 
 namespace SimpleJSON
@@ -25,38 +24,13 @@ namespace SimpleJSON
 
 		public JSONNode this[int index]
 		{
-			get { return new JSONNode(data != null && data.IsArray && index >= 0 && index < data.Count ? data[index] : null); }
+			get { return new JSONNode(data != null && data.IsArray && index < data.Count ? data[index] : null); }
 		}
 
-		public int Count
-		{
-			get { return data != null && (data.IsArray || data.IsObject) ? data.Count : 0; }
-		}
-
-		/// <summary>A string as it is; a number or true/false as written; an object or array as JSON text.</summary>
+		/// <summary>A string as it is, anything else as LitJson writes it.</summary>
 		public string Value
 		{
-			get
-			{
-				if (data == null) return string.Empty;
-				if (data.IsString) return (string)data;
-				if (data.IsArray || data.IsObject) return data.ToJson();
-				if (data.IsDouble) return ((double)data).ToString(CultureInfo.InvariantCulture);
-				return data.ToString().ToLowerInvariant();
-			}
-		}
-
-		public int AsInt
-		{
-			get
-			{
-				if (data == null) return 0;
-				if (data.IsInt) return (int)data;
-				if (data.IsLong) return (int)(long)data;
-				if (data.IsDouble) return (int)(double)data;
-				int value;
-				return int.TryParse(Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
-			}
+			get { return data == null ? string.Empty : data.IsString ? (string)data : data.ToJson(); }
 		}
 	}
 }

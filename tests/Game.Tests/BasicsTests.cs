@@ -21,7 +21,7 @@ namespace Game.Tests
 		{
 			JSONNode node = JSON.Parse("{\"name\":\"ball\",\"rows\":[3,5]}");
 			Assert.Equal("ball", node["name"].Value);
-			Assert.Equal(5, node["rows"][1].AsInt);
+			Assert.Equal("5", node["rows"][1].Value);
 		}
 
 		[Fact]

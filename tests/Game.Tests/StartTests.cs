@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using BlastBall;
 using UnityEngine;
@@ -73,13 +74,31 @@ namespace Game.Tests
 			return p.x.ToString(CultureInfo.InvariantCulture) + " " + p.y.ToString(CultureInfo.InvariantCulture);
 		}
 
-		/// <summary>A turn as a player plays it: the ball dragged onto an empty spot, then a square slid into a gap.</summary>
+		/// <summary>The longest line of balls matching type that a ball of that type at line, column would make.</summary>
+		static int Run(GameSession game, int line, int column, OrbType type)
+		{
+			int longest = 0;
+			int[] dl = { 0, 1, 1, 1 }, dc = { 1, 0, 1, -1 };
+			for (int k = 0; k < 4; k++) {
+				int n = 1;
+				for (int side = -1; side <= 1; side += 2)
+					for (int i = 1; game.GetOrb(line + side * i * dl[k], column + side * i * dc[k]) != null && OrbInfo.TypesMatch(game.GetOrb(line + side * i * dl[k], column + side * i * dc[k]).Type, type); i++)
+						n++;
+				longest = System.Math.Max(longest, n);
+			}
+			return longest;
+		}
+
+		/// <summary>A turn as a player plays it: the ball dragged onto the empty spot that lines it up best, then a
+		/// square slid into a gap.</summary>
 		static void PlayTurn()
 		{
 			GameSession game = Game;
 			SkipInfo();
-			for (int cell = 0; cell < 64 && game.phase == GameSession.Phase.PlaceOrb; cell++)
-				if (game.GetOrb(cell / 8, cell % 8) != null && game.GetOrb(cell / 8, cell % 8).IsEmpty)
+			var cells = Enumerable.Range(0, 64).Where(i => game.GetOrb(i / 8, i % 8) != null && game.GetOrb(i / 8, i % 8).IsEmpty)
+				.OrderByDescending(i => Run(game, i / 8, i % 8, game.currentOrb.Type)).ToList();
+			foreach (int cell in cells)
+				if (game.phase == GameSession.Phase.PlaceOrb)
 					Do("down OrbSlot", "up " + At(TableScript.GetOrbPos(cell / 8, cell % 8)), "wait 0.5");
 			int[] dl = { 0, 0, 1, -1 }, dc = { 1, -1, 0, 0 };
 			for (int i = 0; i < 64 && game.phase == GameSession.Phase.SlideSquare && !game.IsOver; i++) {
