@@ -881,6 +881,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 	
 	public void AddCompletedMission(int mission)
 	{
+		MissionScroll.main.AddCompletedMission(mission);
 	}
 	#region Account
 	public void DidEndTutorial()

@@ -342,6 +342,9 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		// matches a real boost.
 		for (int i = 0; i < 6; i++)
 			currentBoosts[i] = boosts != null ? boosts[i] - 1 : -2;
+		// Each slot's counter shows its boost's icon, the one use HasRewind takes; an empty slot shows none.
+		for (int i = 0; i < 6; i++)
+			boostCounters[i].SetSprite(currentBoosts[i]);
 		
 		game.Reset(gameMode, currentBoosts, AppController.Default);
 		scoreScript.Reset(0, !tutorialMode, string.Empty, string.Empty);
@@ -2295,7 +2298,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 	public void DidReleaseButton(int index)
 	{
 		switch (index) {
-			// Buttons 7 and 8 both pause. Button 9 closes an info overlay.
+			// Buttons 7 and 8 both pause. Button 9 closes an info overlay. Button 10 uses the Rewind boost.
 			case 7:
 				TapPause();
 			break;
@@ -2306,6 +2309,10 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 				
 			case 9:
 				TapInfoContinue();
+			break;
+				
+			case 10:
+				if (HasRewind()) StartRewindingGame();
 			break;
 		}
 	}

@@ -53,11 +53,11 @@ public static partial class Scenes
 		// ads: the game's own image ads, for when no ad comes
 		ads.customBanner = Button("CustomBanner", ads.transform, 0f, -7.6f, 1, ads, "own banner", 6.4f, 1f, -5f);
 		ads.bannerImages = Arts("own banner", 2, 6.4f, 1f);
-		ads.bannerLinks = new string[] { "https://play.google.com/store/apps/details?id=com.ralrinor.blastballmax", "https://play.google.com/store/apps/details?id=com.ralrinor.blastballgo" };
+		ads.bannerLinks = new string[] { "https://ads.example/banner1", "https://ads.example/banner2" };
 		Inactive(ads.customBanner.gameObject);
 		ads.customScreen = Button("CustomScreenAd", ads.transform, 0f, 0f, 2, ads, "own ad", 10f, 14f, -6f);
 		ads.screenImages = Arts("own ad", 1, 10f, 14f);
-		ads.screenLings = new string[] { "https://play.google.com/store/apps/details?id=com.ralrinor.blastballmax" };
+		ads.screenLings = new string[] { "https://ads.example/screen1" };
 		aButton2 adClose = Button("CustomScreenAdClose", ads.customScreen.transform, 4.6f, 7.25f, 3, ads, "close", 1f, 1f);
 		Inactive(ads.customScreen.gameObject);
 
@@ -99,7 +99,7 @@ public static partial class Scenes
 		menus[1] = PlayMenu("MainMenu", "Menu");
 
 		aMenu main = Menu("MainMenuWithScores");
-		Picture("Logo", main.transform, 0f, 6.6f, 0f, Art("BlastBall GO", 6f, 2f));
+		Picture("Logo", main.transform, 0f, 6.6f, 0f, Art("logo", 6f, 2f));
 		TextMesh mainFacebookLogin;
 		app.mainScrollList = ScoresPanel("Main", main.transform, 1f, 100f, out mainFacebookLogin);
 		Button("PlayButton", main.transform, 0f, -3.9f, 3, app, LanguageScript.StringType.ButtonLabels, 1);
@@ -185,7 +185,7 @@ public static partial class Scenes
 	static aMenu PlayMenu(string name, string prefix)
 	{
 		aMenu menu = Menu(name);
-		Picture(prefix + "Logo", menu.transform, 0f, 5f, 0f, Art("BlastBall GO", 6f, 2f));
+		Picture(prefix + "Logo", menu.transform, 0f, 5f, 0f, Art("logo", 6f, 2f));
 		Button(prefix + "PlayButton", menu.transform, 0f, -1f, 3, app, LanguageScript.StringType.ButtonLabels, 1);
 		Button(prefix + "OptionsButton", menu.transform, -3.9f, -5.6f, 4, app, "options", 1.2f, 1.2f);
 		return menu;
@@ -451,7 +451,7 @@ public static partial class Scenes
 	/// <summary>The picture of the second ad for the full game, with its "no thanks" button (2), which shows late.</summary>
 	static GameObject MaxAd(OverlayScript overlay, Transform o)
 	{
-		GameObject ad = Inactive(Picture("MaxAdPicture", o, 0f, -1f, -0.1f, Art("BlastBall MAX", 6f, 4f)).gameObject);
+		GameObject ad = Inactive(Picture("MaxAdPicture", o, 0f, -1f, -0.1f, Art("full game ad", 6f, 4f)).gameObject);
 		overlay.noBuyButton = Button("OverlayNoThanks", ad.transform, -2f, -5f, 2, overlay, LanguageScript.StringType.ButtonLabels, 21, 3.5f);
 		return ad;
 	}
@@ -519,8 +519,8 @@ public static partial class Scenes
 	// ------------------------------------------------------------------ the table
 
 	/// <summary>The table (TableScript): the board (an aMenu the squares go into), the HUD (interfaces[0]: score,
-	/// multiplier, turns, time bar, pause (7) and info (8), the orb slot, the boost counters), the looping sounds,
-	/// and the prefabs of orbs, squares and effects.</summary>
+	/// multiplier, turns, time bar, pause (7) and info (8), the orb slot, the boost slots (10, the Rewind boost) with
+	/// their counters), the looping sounds, and the prefabs of orbs, squares and effects.</summary>
 	static void BuildTable(TableScript table, EffectController effects, BackgroundScript background)
 	{
 		Transform t = table.transform;
@@ -560,7 +560,8 @@ public static partial class Scenes
 		table.boostCounters = new aSpritePack[6];
 		for (int i = 0; i < 6; i++) {
 			float x = i < 3 ? -4.6f + i * 0.9f : 2.8f + (i - 3) * 0.9f;
-			table.boostCounters[i] = Pack<aSpritePack>("BoostCounter" + (i + 1), hud.transform, x, -6.2f, -1f, new Sprite[] { Art("boost use", 0.6f, 0.6f) }, 0);
+			aButton2 boostSlot = Button("BoostButton" + (i + 1), hud.transform, x, -6.2f, 10, table, "boost slot", 0.8f, 0.8f, -1f);
+			table.boostCounters[i] = Pack<aSpritePack>("BoostCounter" + (i + 1), boostSlot.transform, 0f, 0f, -0.05f, Arts("boost", 10, 0.6f, 0.6f));
 		}
 
 		table.orbParticles = Obj("OrbParticles", t, 0f, 0f, -2.6f).AddComponent<ParticleSystem>();

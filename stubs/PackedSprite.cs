@@ -11,7 +11,6 @@ public class PackedSprite : MonoBehaviour
 	[Serializable]
 	public class Anim
 	{
-		public string name = "";
 		public int frameCount = 1;
 		public float framerate = 15f;
 		public bool loop;

@@ -10,7 +10,6 @@ public static class LocalNotifications
 	{
 		public int id;
 		public DateTime fireDate;
-		public string title;
 		public string message;
 	}
 
@@ -20,7 +19,7 @@ public static class LocalNotifications
 	public static void Schedule(int id, DateTime fireDate, string title, string message)
 	{
 		Scheduled.RemoveAll(n => n.id == id);
-		Scheduled.Add(new Notification { id = id, fireDate = fireDate, title = title, message = message });
+		Scheduled.Add(new Notification { id = id, fireDate = fireDate, message = message });
 		Console.WriteLine("[notification] " + id + " scheduled for " + fireDate.ToString("yyyy-MM-dd HH:mm") + ": " + title + ": " + message);
 	}
 }

@@ -21,11 +21,6 @@ public interface IRevMobListener
 	void AdDisplayed(string revMobAdType);
 	void UserClickedInTheAd(string revMobAdType);
 	void UserClosedTheAd(string revMobAdType);
-	void InstallDidReceive(string message);
-	void InstallDidFail(string message);
-	void EulaIsShown();
-	void EulaAccepted();
-	void EulaRejected();
 }
 
 public class RevMob

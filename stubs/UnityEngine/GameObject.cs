@@ -11,7 +11,6 @@ namespace UnityEngine
 		internal readonly List<Component> m_components = new List<Component>();
 		internal Transform m_transform;
 		internal bool m_activeSelf = true;
-		internal bool m_dontDestroyOnLoad;
 
 		public int layer;
 		public string tag = "Untagged";
@@ -24,10 +23,6 @@ namespace UnityEngine
 			Attach(m_transform);
 			Host.Register(this);
 		}
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
 
 		internal void Attach(Component c)
 		{
@@ -35,13 +30,8 @@ namespace UnityEngine
 			m_components.Add(c);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return m_transform; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		public bool activeSelf { get { return m_activeSelf; } }
 		public bool activeInHierarchy
@@ -53,8 +43,6 @@ namespace UnityEngine
 				return p == null || p.gameObject.activeInHierarchy;
 			}
 		}
-		/// <summary>Unity 3's name for activeInHierarchy / SetActive.</summary>
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		/// <summary>Activates or deactivates the object; components of objects that become (in)active in the
 		/// hierarchy get Awake/OnEnable or OnDisable right away.</summary>
@@ -66,13 +54,6 @@ namespace UnityEngine
 			bool after = activeInHierarchy;
 			if (before != after) Host.PropagateActive(this, after);
 		}
-		public void SetActiveRecursively(bool state)
-		{
-			SetActive(state);
-			foreach (Transform child in m_transform.m_children.ToArray()) child.gameObject.SetActiveRecursively(state);
-		}
-
-		public bool CompareTag(string t) { return tag == t; }
 
 		// --- components ---
 
@@ -85,19 +66,13 @@ namespace UnityEngine
 			}
 			if (componentType == typeof(Transform)) return null;
 			foreach (object a in componentType.GetCustomAttributes(typeof(RequireComponent), true)) {
-				RequireComponent r = (RequireComponent)a;
-				foreach (Type need in new Type[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-					if (need != null && GetComponent(need) == null) AddComponent(need);
+				Type need = ((RequireComponent)a).m_Type0;
+				if (need != null && GetComponent(need) == null) AddComponent(need);
 			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			Attach(c);
 			if (activeInHierarchy) Host.Activate(c);
 			return c;
-		}
-		public Component AddComponent(string className)
-		{
-			Type t = Host.FindType(className);
-			return t == null ? null : AddComponent(t);
 		}
 
 		public Component GetComponent(Type type)
@@ -113,13 +88,6 @@ namespace UnityEngine
 				if (!c.m_destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
 			return null;
 		}
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in m_components)
-				if (!c.m_destroyed && type.IsInstanceOfType(c)) list.Add(c);
-			return list.ToArray();
-		}
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
@@ -134,14 +102,12 @@ namespace UnityEngine
 			return all.Length > 0 ? all[0] : null;
 		}
 		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
 		{
 			List<Component> list = new List<Component>();
 			CollectInChildren(type, includeInactive, list);
 			return list.ToArray();
 		}
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			Component[] all = GetComponentsInChildren(typeof(T), includeInactive);
@@ -157,32 +123,11 @@ namespace UnityEngine
 			foreach (Transform child in m_transform.m_children)
 				child.gameObject.CollectInChildren(type, includeInactive, list);
 		}
-		public Component GetComponentInParent(Type type)
-		{
-			for (Transform t = m_transform; t != null; t = t.m_parent) {
-				if (!t.gameObject.activeInHierarchy) continue;
-				Component c = t.gameObject.GetComponent(type);
-				if (c != null) return c;
-			}
-			return null;
-		}
-		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-		public T[] GetComponentsInParent<T>(bool includeInactive)
-		{
-			List<T> list = new List<T>();
-			for (Transform t = m_transform; t != null; t = t.m_parent) {
-				if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
-				list.AddRange(t.gameObject.GetComponents<T>());
-			}
-			return list.ToArray();
-		}
 
 		// --- messages (by method name, on every MonoBehaviour of the object; private methods too) ---
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			bool received = Host.SendToObject(this, methodName, value);
@@ -191,8 +136,6 @@ namespace UnityEngine
 		}
 
 		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
 		{
 			bool received = Broadcast(methodName, parameter);
@@ -206,18 +149,6 @@ namespace UnityEngine
 			foreach (Transform child in m_transform.m_children.ToArray())
 				received |= child.gameObject.Broadcast(methodName, parameter);
 			return received;
-		}
-
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			for (Transform t = m_transform; t != null; t = t.m_parent)
-				received |= Host.SendToObject(t.gameObject, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
 		}
 
 		// --- finding ---
@@ -241,29 +172,5 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			foreach (GameObject go in Host.AllObjects)
-				if (go.activeInHierarchy && go.tag == tag) return go;
-			return null;
-		}
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in Host.AllObjects)
-				if (go.activeInHierarchy && go.tag == tag) list.Add(go);
-			return list.ToArray();
-		}
-
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			GameObject go = new GameObject(type.ToString());
-			go.AddComponent<MeshRenderer>();
-			go.AddComponent<BoxCollider>();
-			return go;
-		}
 	}
-
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 }

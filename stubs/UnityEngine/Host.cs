@@ -1,8 +1,7 @@
 // Plays the engine's own part for the stand-in of Unity's engine API (not the real engine, and not a Unity API):
-// the frame loop that calls the scripts' messages in Unity's order, Invoke timers, coroutines, deferred Destroy,
+// the frame loop that calls the scripts' messages in Unity's order, Invoke timers, deferred Destroy,
 // Application.LoadLevel through registered scene builders, and the queued touches that Input reports.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -14,25 +13,20 @@ namespace UnityEngine
 
 		static readonly List<GameObject> s_objects = new List<GameObject>();
 		static readonly Dictionary<string, Action> s_scenes = new Dictionary<string, Action>();
-		static readonly List<string> s_sceneOrder = new List<string>();
 		static readonly List<Pending> s_destroys = new List<Pending>();
 		static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
-		static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
 		static readonly Queue<KeyValuePair<TouchPhase, Vector2>> s_touchQueue = new Queue<KeyValuePair<TouchPhase, Vector2>>();
 		static string s_pendingLevel;
 
 		// clock (read by Time)
 		internal static int s_frameCount;
-		internal static double s_time, s_realTime, s_levelLoadTime;
-		internal static float s_timeScale = 1f;
+		internal static double s_time, s_realTime;
 
 		// screen (read by Screen)
 		internal static int s_screenWidth = 640, s_screenHeight = 960;
-		internal static string s_loadedLevelName = "";
-		internal static int s_loadedLevel = -1;
 
 		class Pending { public Object obj; public double at; }
-		class InvokeEntry { public MonoBehaviour target; public string method; public double at; public float repeat; }
+		class InvokeEntry { public MonoBehaviour target; public string method; public double at; }
 
 		// ---------------------------------------------------------------- public host API
 
@@ -42,12 +36,8 @@ namespace UnityEngine
 		/// <summary>Sets Screen.width / Screen.height (default 640 x 960).</summary>
 		public static void SetScreenSize(int w, int h) { s_screenWidth = w; s_screenHeight = h; }
 
-		/// <summary>Makes a scene loadable by Application.LoadLevel(name) (and by its index, in registration order).</summary>
-		public static void RegisterScene(string name, Action build)
-		{
-			if (!s_scenes.ContainsKey(name)) s_sceneOrder.Add(name);
-			s_scenes[name] = build;
-		}
+		/// <summary>Makes a scene loadable by Application.LoadLevel(name).</summary>
+		public static void RegisterScene(string name, Action build) { s_scenes[name] = build; }
 
 		/// <summary>Queues a touch (finger 0) for the next frame; each frame takes the next queued touch. A finger
 		/// that is down (Began/Moved) is reported as Stationary on frames that have no queued touch, until Ended.</summary>
@@ -61,8 +51,8 @@ namespace UnityEngine
 			for (int i = 0; i < frames; i++) Frame();
 		}
 
-		/// <summary>Destroys every object at once and resets the clock, input, invokes, coroutines, pending
-		/// destroys and level load. Registered scenes and the screen size stay.</summary>
+		/// <summary>Destroys every object at once and resets the clock, input, invokes, pending destroys and
+		/// level load. Registered scenes and the screen size stay.</summary>
 		public static void Clear()
 		{
 			for (int pass = 0; pass < 10 && s_objects.Count > 0; pass++)
@@ -72,24 +62,20 @@ namespace UnityEngine
 			s_objects.Clear();
 			s_destroys.Clear();
 			s_invokes.Clear();
-			s_coroutines.Clear();
 			s_touchQueue.Clear();
 			s_pendingLevel = null;
 			s_frameCount = 0;
-			s_time = s_realTime = s_levelLoadTime = 0;
-			s_timeScale = 1f;
-			s_loadedLevelName = "";
-			s_loadedLevel = -1;
+			s_time = s_realTime = 0;
 			Input.Reset();
 		}
 
 		/// <summary>One frame, in Unity's order: Start (components not started yet), FixedUpdate, Update, Invoke
-		/// timers, coroutines, LateUpdate, then deferred Destroy (OnDisable, OnDestroy), then a pending LoadLevel.</summary>
+		/// timers, LateUpdate, then deferred Destroy (OnDisable, OnDestroy), then a pending LoadLevel.</summary>
 		public static void Frame()
 		{
 			s_frameCount++;
 			s_realTime = s_frameCount * (double)FrameTime;
-			s_time += FrameTime * s_timeScale;
+			s_time += FrameTime;
 			NextTouch();
 
 			GameObject[] objects = s_objects.ToArray();
@@ -102,7 +88,6 @@ namespace UnityEngine
 			Broadcast(objects, "FixedUpdate");
 			Broadcast(objects, "Update");
 			RunInvokes();
-			RunCoroutines();
 			Broadcast(objects, "LateUpdate");
 			RunDestroys();
 			if (s_pendingLevel != null) {
@@ -144,15 +129,14 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>The component stops running: OnDisable; an inactive object also loses its coroutines.</summary>
-		internal static void Deactivate(Component c, bool objectInactive)
+		/// <summary>The component stops running: OnDisable.</summary>
+		internal static void Deactivate(Component c)
 		{
 			if (c.m_running) {
 				c.m_running = false;
 				c.EngineDisable();
 				CallMessage(c, "OnDisable");
 			}
-			if (objectInactive && c is MonoBehaviour) StopCoroutines((MonoBehaviour)c, null, null, null);
 		}
 
 		internal static void PropagateActive(GameObject go, bool active)
@@ -161,7 +145,7 @@ namespace UnityEngine
 				if (active) {
 					if (!go.activeInHierarchy) return;
 					Activate(c);
-				} else Deactivate(c, true);
+				} else Deactivate(c);
 			}
 			foreach (Transform child in go.m_transform.m_children.ToArray())
 				if (child.gameObject.m_activeSelf && !child.m_destroyed) PropagateActive(child.gameObject, active);
@@ -201,7 +185,7 @@ namespace UnityEngine
 			Component c = obj as Component;
 			if (c != null) {
 				if (c is Transform) { Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead."); return; }
-				if (c.m_gameObject != null && c.m_gameObject.activeInHierarchy) Deactivate(c, true);
+				if (c.m_gameObject != null && c.m_gameObject.activeInHierarchy) Deactivate(c);
 				if (c.m_awoken) CallMessage(c, "OnDestroy");
 				if (!ReferenceEquals(c.m_gameObject, null)) RemoveRef(c.m_gameObject.m_components, c);
 				ForgetComponent(c);
@@ -238,10 +222,7 @@ namespace UnityEngine
 			c.m_running = false;
 			c.m_destroyed = true;
 			MonoBehaviour mb = c as MonoBehaviour;
-			if (mb != null) {
-				s_invokes.RemoveAll(e => ReferenceEquals(e.target, mb));
-				StopCoroutines(mb, null, null, null);
-			}
+			if (mb != null) s_invokes.RemoveAll(e => ReferenceEquals(e.target, mb));
 		}
 
 		// ---------------------------------------------------------------- levels
@@ -254,23 +235,12 @@ namespace UnityEngine
 			}
 			s_pendingLevel = name;
 		}
-		internal static void LoadLevel(int index)
-		{
-			if (index < 0 || index >= s_sceneOrder.Count) {
-				Debug.LogError("Level '" + index + "' couldn't be loaded because it has not been added to the build settings.");
-				return;
-			}
-			s_pendingLevel = s_sceneOrder[index];
-		}
 
 		static void LoadLevelNow(string name)
 		{
 			foreach (GameObject go in s_objects.ToArray())
-				if (!go.m_destroyed && go.m_transform.m_parent == null && !go.m_dontDestroyOnLoad) DestroyNow(go);
+				if (!go.m_destroyed && go.m_transform.m_parent == null) DestroyNow(go);
 			s_destroys.RemoveAll(p => p.obj.m_destroyed);
-			s_loadedLevelName = name;
-			s_loadedLevel = s_sceneOrder.IndexOf(name);
-			s_levelLoadTime = s_time;
 			try {
 				s_scenes[name]();
 			} catch (Exception e) {
@@ -339,10 +309,7 @@ namespace UnityEngine
 			}
 			if (m == null) return s_missing;
 			try {
-				object result = m.Invoke(c, args);
-				IEnumerator routine = result as IEnumerator;
-				if (routine != null && c is MonoBehaviour && name != "StartCoroutine") return StartCoroutine((MonoBehaviour)c, routine, name);
-				return result;
+				return m.Invoke(c, args);
 			} catch (TargetInvocationException e) {
 				Debug.LogException(e.InnerException ?? e, c);
 			} catch (Exception e) {
@@ -357,22 +324,6 @@ namespace UnityEngine
 			if (c is MonoBehaviour) Invoke(c, message, false, null, true);
 		}
 
-		/// <summary>For MonoBehaviour.StartCoroutine(string): the method's return value (null if missing).</summary>
-		internal static object CallMethod(MonoBehaviour c, string name, bool hasArg, object arg)
-		{
-			MethodInfo m = FindMethod(c.GetType(), name, hasArg ? 1 : 0) ?? FindMethod(c.GetType(), name, hasArg ? 0 : 1);
-			if (m == null) return null;
-			object[] args = m.GetParameters().Length == 0 ? s_noArgs : new object[] { arg };
-			try {
-				return m.Invoke(c, args);
-			} catch (TargetInvocationException e) {
-				Debug.LogException(e.InnerException ?? e, c);
-			} catch (Exception e) {
-				Debug.LogException(e, c);
-			}
-			return null;
-		}
-
 		/// <summary>SendMessage: the named method on every MonoBehaviour of an active object; true if one had it.</summary>
 		internal static bool SendToObject(GameObject go, string name, object value)
 		{
@@ -385,109 +336,26 @@ namespace UnityEngine
 			return received;
 		}
 
-		internal static Type FindType(string name)
-		{
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies()) {
-				Type t = a.GetType(name) ?? a.GetType("UnityEngine." + name);
-				if (t != null) return t;
-			}
-			return null;
-		}
-
 		// ---------------------------------------------------------------- Invoke
 
-		internal static void AddInvoke(MonoBehaviour target, string method, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour target, string method, float time)
 		{
 			if (target.m_destroyed) return;
-			s_invokes.Add(new InvokeEntry { target = target, method = method, at = s_time + Math.Max(0f, time), repeat = repeat });
-		}
-		internal static void CancelInvoke(MonoBehaviour target, string method)
-		{
-			s_invokes.RemoveAll(e => ReferenceEquals(e.target, target) && (method == null || e.method == method));
-		}
-		internal static bool IsInvoking(MonoBehaviour target, string method)
-		{
-			return s_invokes.Exists(e => ReferenceEquals(e.target, target) && (method == null || e.method == method));
+			s_invokes.Add(new InvokeEntry { target = target, method = method, at = s_time + Math.Max(0f, time) });
 		}
 
 		static void RunInvokes()
 		{
 			foreach (InvokeEntry e in s_invokes.ToArray()) {
 				if (!s_invokes.Contains(e) || e.at > s_time + 1e-6) continue;
-				if (e.target.m_destroyed) { s_invokes.Remove(e); continue; }
-				if (e.repeat > 0f) e.at += e.repeat;
-				else s_invokes.Remove(e);
+				s_invokes.Remove(e);
+				if (e.target.m_destroyed) continue;
 				if (FindMethod(e.target.GetType(), e.method, 0) == null) {
 					Debug.LogError("Trying to Invoke method: " + e.target.GetType().Name + "." + e.method + " couldn't be called.");
 					continue;
 				}
 				Invoke(e.target, e.method, false, null, true);
 			}
-		}
-
-		// ---------------------------------------------------------------- coroutines
-
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
-		{
-			if (routine == null) return null;
-			if (owner.m_destroyed || owner.m_gameObject == null || !owner.m_gameObject.activeInHierarchy) {
-				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
-				return null;
-			}
-			Coroutine co = new Coroutine { m_routine = routine, m_owner = owner, m_methodName = methodName };
-			s_coroutines.Add(co);
-			Step(co);
-			return co;
-		}
-
-		internal static void StopCoroutines(MonoBehaviour owner, string methodName, IEnumerator routine, Coroutine coroutine)
-		{
-			foreach (Coroutine co in s_coroutines.ToArray()) {
-				if (!ReferenceEquals(co.m_owner, owner)) continue;
-				if (methodName != null && co.m_methodName != methodName) continue;
-				if (routine != null && !ReferenceEquals(co.m_routine, routine)) continue;
-				if (coroutine != null && !ReferenceEquals(co, coroutine)) continue;
-				co.m_done = true;
-				s_coroutines.Remove(co);
-			}
-		}
-
-		static void RunCoroutines()
-		{
-			foreach (Coroutine co in s_coroutines.ToArray()) {
-				if (co.m_done || co.m_lastStepFrame == s_frameCount) continue;
-				if (co.m_owner.m_destroyed) { co.m_done = true; continue; }
-				Step(co);
-			}
-			s_coroutines.RemoveAll(co => co.m_done);
-		}
-
-		static void Step(Coroutine co)
-		{
-			Coroutine child = co.m_wait as Coroutine;
-			if (child != null && !child.m_done) return;
-			if (co.m_wait is WaitForSeconds && co.m_resumeAt > s_time + 1e-6) return;
-			co.m_lastStepFrame = s_frameCount;
-			bool more;
-			try {
-				more = co.m_routine.MoveNext();
-			} catch (Exception e) {
-				Debug.LogException(e, co.m_owner);
-				more = false;
-			}
-			if (!more || co.m_done) {
-				co.m_done = true;
-				// a coroutine that waits for this one goes on at once, as in Unity
-				foreach (Coroutine waiting in s_coroutines.ToArray())
-					if (!waiting.m_done && ReferenceEquals(waiting.m_wait, co) && waiting.m_lastStepFrame != s_frameCount) Step(waiting);
-				return;
-			}
-			object current = co.m_routine.Current;
-			co.m_wait = current;
-			WaitForSeconds wait = current as WaitForSeconds;
-			if (wait != null) co.m_resumeAt = s_time + wait.m_Seconds;
-			IEnumerator nested = current as IEnumerator;
-			if (nested != null) co.m_wait = StartCoroutine(co.m_owner, nested, null);
 		}
 
 		// ---------------------------------------------------------------- input

@@ -6,9 +6,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	[Flags]
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
-
 	public class Object
 	{
 		static int s_nextId;
@@ -16,13 +13,9 @@ namespace UnityEngine
 		internal bool m_destroyed;
 		string m_name = "";
 
-		public HideFlags hideFlags;
-
 		public virtual string name { get { return m_name; } set { m_name = value ?? ""; } }
 
-		public int GetInstanceID() { return m_instanceId; }
-
-		// Unity's "fake null": a destroyed object equals null and is false as a bool
+		// Unity's "fake null": a destroyed object equals null
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_destroyed; }
 		public static bool operator ==(Object a, Object b)
 		{
@@ -31,7 +24,6 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return !IsNull(o); }
 		public override bool Equals(object o) { return o is Object ? this == (Object)o : (o == null && m_destroyed); }
 		public override int GetHashCode() { return m_instanceId; }
 		public override string ToString() { return (m_destroyed ? "null" : name) + " (" + GetType().FullName + ")"; }
@@ -48,40 +40,6 @@ namespace UnityEngine
 		{
 			if (IsNull(obj)) return;
 			Host.DestroyNow(obj);
-		}
-		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
-
-		public static void DontDestroyOnLoad(Object target)
-		{
-			GameObject go = target as GameObject;
-			if (ReferenceEquals(go, null) && target is Component) go = ((Component)target).gameObject;
-			if (!ReferenceEquals(go, null)) go.transform.root.gameObject.m_dontDestroyOnLoad = true;
-		}
-
-		public static Object FindObjectOfType(Type type)
-		{
-			Object[] all = FindObjectsOfType(type);
-			return all.Length > 0 ? all[0] : null;
-		}
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			List<Object> found = new List<Object>();
-			foreach (GameObject go in Host.AllObjects) {
-				if (!go.activeInHierarchy) continue;
-				if (type.IsInstanceOfType(go)) found.Add(go);
-				foreach (Component c in go.m_components)
-					if (type.IsInstanceOfType(c)) found.Add(c);
-			}
-			return found.ToArray();
-		}
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			Object[] all = FindObjectsOfType(typeof(T));
-			T[] result = new T[all.Length];
-			for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
-			return result;
 		}
 
 		/// <summary>Clones a GameObject (with components, field values and children) or a component's GameObject

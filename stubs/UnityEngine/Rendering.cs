@@ -1,15 +1,14 @@
-// Stands in for Unity's engine API (Camera, Renderer, SpriteRenderer, MeshRenderer, Material, Shader, Texture2D,
-// Sprite, TextMesh, Font); not the real engine. Nothing is drawn: art and fonts are blank placeholders that have a
+// Stands in for Unity's engine API (Camera, Renderer, SpriteRenderer, MeshRenderer, Material, Texture2D, Sprite,
+// TextMesh, Font); not the real engine. Nothing is drawn: art and fonts are blank placeholders that have a
 // name and a size, and the renderers keep what the scripts set (sprite, colour, material, text).
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { Skybox = 1, SolidColor = 2 }
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum TextAlignment { Left, Center, Right }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum TextAlignment { Left, Center }
 
 	/// <summary>A camera; the scene's cameras are orthographic (as the game sets them), perspective is also handled.
 	/// Screen points are pixels of Screen.width x Screen.height, inside the camera's viewport rect.</summary>
@@ -19,10 +18,7 @@ namespace UnityEngine
 		public float orthographicSize = 5f;
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public float depth;
-		public int cullingMask = -1;
-		public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
 		Rect m_rect = new Rect(0, 0, 1, 1);
 
@@ -40,7 +36,6 @@ namespace UnityEngine
 				return first;
 			}
 		}
-		public static Camera current { get { return main; } }
 		public static Camera[] allCameras
 		{
 			get
@@ -54,16 +49,12 @@ namespace UnityEngine
 				return list.ToArray();
 			}
 		}
-		public static int allCamerasCount { get { return allCameras.Length; } }
 
 		public Rect rect { get { return m_rect; } set { m_rect = value; } }
 		public Rect pixelRect
 		{
 			get { return new Rect(m_rect.x * Screen.width, m_rect.y * Screen.height, m_rect.width * Screen.width, m_rect.height * Screen.height); }
-			set { m_rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); }
 		}
-		public float pixelWidth { get { return pixelRect.width; } }
-		public float pixelHeight { get { return pixelRect.height; } }
 		public float aspect { get { Rect r = pixelRect; return r.height == 0f ? 1f : r.width / r.height; } }
 
 		float HalfHeight(float distance)
@@ -109,37 +100,19 @@ namespace UnityEngine
 			Vector3 far = ViewportToWorldPoint(new Vector3(v.x, v.y, 1f));
 			return new Ray(transform.position, far - transform.position);
 		}
-		public void Render() { }
-	}
-
-	public class Shader : Object
-	{
-		public static Shader Find(string name) { Shader s = new Shader(); s.name = name; return s; }
 	}
 
 	public class Material : Object
 	{
 		internal Renderer m_owner;   // the renderer whose own copy this is (renderer.material)
 		public Color color = Color.white;
-		public Texture mainTexture;
-		public Shader shader;
-		public int renderQueue = 2000;
 
-		public Material(Shader shader) { this.shader = shader; name = shader == null ? "" : shader.name; }
 		public Material(Material source)
 		{
 			name = source.name;
 			color = source.color;
-			mainTexture = source.mainTexture;
-			shader = source.shader;
-			renderQueue = source.renderQueue;
 		}
-		public Material(string contents) { name = contents; }
 		public Material() { name = "Default-Material"; }
-		public void CopyPropertiesFromMaterial(Material m) { color = m.color; mainTexture = m.mainTexture; }
-		public bool HasProperty(string propertyName) { return propertyName == "_Color" || propertyName == "_MainTex"; }
-		public Color GetColor(string propertyName) { return color; }
-		public void SetColor(string propertyName, Color c) { color = c; }
 	}
 
 	/// <summary>A renderer draws nothing; it keeps enabled and its materials (a default one to start with). renderer.material gives this renderer its
@@ -148,12 +121,8 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		internal Material m_material = new Material();   // each renderer starts with a default material of its own
-		public int sortingOrder;
-		public string sortingLayerName = "Default";
-		public int sortingLayerID;
-		public bool castShadows, receiveShadows;
 
-		public Material sharedMaterial { get { return m_material; } set { m_material = value; } }
+		public Material sharedMaterial { get { return m_material; } }
 		public Material material
 		{
 			get
@@ -169,9 +138,6 @@ namespace UnityEngine
 			}
 			set { m_material = value; }
 		}
-		public Material[] materials { get { return new Material[] { material }; } set { m_material = value != null && value.Length > 0 ? value[0] : null; } }
-		public Material[] sharedMaterials { get { return new Material[] { m_material }; } set { m_material = value != null && value.Length > 0 ? value[0] : null; } }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 
 		/// <summary>World box: the local box moved to the position and scaled by lossyScale (rotation ignored).</summary>
 		public Bounds bounds
@@ -203,8 +169,8 @@ namespace UnityEngine
 	public class Texture : Object
 	{
 		internal int m_width, m_height;
-		public virtual int width { get { return m_width; } set { m_width = value; } }
-		public virtual int height { get { return m_height; } set { m_height = value; } }
+		public virtual int width { get { return m_width; } }
+		public virtual int height { get { return m_height; } }
 	}
 
 	/// <summary>A blank texture: only a name and a size.</summary>
@@ -212,9 +178,6 @@ namespace UnityEngine
 	{
 		public Texture2D(int width, int height) { m_width = width; m_height = height; }
 		public Texture2D() : this(2, 2) { }
-		public void Apply() { }
-		public Color GetPixel(int x, int y) { return Color.clear; }
-		public void SetPixel(int x, int y, Color color) { }
 	}
 
 	/// <summary>A placeholder sprite: name, rect in its texture, pivot and size in world units.</summary>
@@ -227,9 +190,6 @@ namespace UnityEngine
 
 		public Texture2D texture { get { return m_texture; } }
 		public Rect rect { get { return m_rect; } }
-		public Rect textureRect { get { return m_rect; } }
-		public Vector2 pivot { get { return m_pivot; } }
-		public float pixelsPerUnit { get { return m_pixelsToUnits; } }
 		public Bounds bounds
 		{
 			get
@@ -240,8 +200,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>pivot is relative to the rect (0..1); pixelsToUnits pixels make one world unit.</summary>
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsToUnits)
 		{
 			Sprite s = new Sprite();
@@ -259,8 +217,6 @@ namespace UnityEngine
 	{
 		public Font() { }
 		public Font(string name) { this.name = name; }
-		public Material material;
-		public bool dynamic { get { return true; } }
 	}
 
 	/// <summary>Keeps the text and its look; its bounds (through the MeshRenderer) are estimated from the text:
@@ -271,12 +227,8 @@ namespace UnityEngine
 		public string text = "";
 		public Font font;
 		public int fontSize;
-		public FontStyle fontStyle;
 		public float characterSize = 1f;
 		public float lineSpacing = 1f;
-		public float offsetZ;
-		public float tabSize = 4f;
-		public bool richText = true;
 		public TextAnchor anchor = TextAnchor.UpperLeft;
 		public TextAlignment alignment = TextAlignment.Left;
 		public Color color = Color.white;

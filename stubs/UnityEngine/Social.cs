@@ -41,10 +41,8 @@ namespace UnityEngine.SocialPlatforms
 
 	public interface IScore
 	{
-		string leaderboardID { get; }
 		long value { get; }
 		string userID { get; }
-		int rank { get; }
 	}
 
 	public interface ISocialPlatform
@@ -77,10 +75,8 @@ namespace UnityEngine.SocialPlatforms
 
 		class Score : IScore
 		{
-			public string leaderboardID { get; set; }
 			public long value { get; set; }
 			public string userID { get; set; }
-			public int rank { get; set; }
 		}
 
 		readonly User user = new User();
@@ -109,9 +105,8 @@ namespace UnityEngine.SocialPlatforms
 				callback?.Invoke(new IScore[0]);
 				return;
 			}
-			int rank = 0;
 			callback?.Invoke(board.OrderByDescending(s => s.Value)
-				.Select(s => (IScore)new Score { leaderboardID = leaderboardID, value = s.Value, userID = s.Key, rank = ++rank }).ToArray());
+				.Select(s => (IScore)new Score { value = s.Value, userID = s.Key }).ToArray());
 		}
 
 		public void LoadUsers(string[] userIDs, Action<IUserProfile[]> callback)

@@ -1,39 +1,20 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-	public class AccountTests : IDisposable
+	public class AccountTests
 	{
 		public AccountTests()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
-			GameServer.Clear();
-			NewProcess();
-			LanguageScript.Language = LanguageScript.Languages.English;
-		}
-
-		public void Dispose()
-		{
-			NewProcess();
-		}
-
-		/// <summary>What a new process forgets: Facebook's own sign-in and the account in memory.</summary>
-		static void NewProcess()
-		{
-			FB.Logout();
-			typeof(AccSession).GetField("current", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			Fresh.Start();
 		}
 
 		/// <summary>Starts AppScene as the phone would, with the prefs as they are.</summary>
 		static AppController Start()
 		{
-			Host.Clear();
-			Scenes.Register();
 			Application.LoadLevel(Scenes.App);
 			Host.Frame();
 			return AppController.Default;
@@ -72,7 +53,7 @@ namespace Game.Tests
 			AppController.Default.FinishGame(5000);
 			// the player's other phone saves a later game
 			GameServer.UpdateUserInfo(FB.TestUserId, FB.TestUserName, DateTime.Now.Ticks.ToString(), "0", 9000, 0, "{2014,1,1,0}", "{}");
-			NewProcess();
+			Fresh.Restart();
 
 			AppController app = Start();
 			Assert.Equal(FB.TestUserId, AccSession.UserId);

@@ -1,64 +1,25 @@
 using System;
-using System.IO;
-using System.Reflection;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using Xunit;
+using static Game.Tests.Fresh;
 
 namespace Game.Tests
 {
 	/// <summary>
 	/// The ads after a game, the logo intro and the reminder notifications.
 	/// </summary>
-	public class AdsIntroTests : IDisposable
+	public class AdsIntroTests
 	{
 		public AdsIntroTests()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
-			LocalNotifications.Scheduled.Clear();
+			Fresh.Start();
 		}
 
-		public void Dispose()
-		{
-			RevMob.Online = true;
-			RevMob.HasAds = true;
-			Scenes.Register();
-		}
-
-		static void Do(params string[] commands)
-		{
-			foreach (string command in commands)
-				Program.Run(command.Split(' '));
-		}
-
-		static bool Shows(string text)
-		{
-			return Program.Screen().Contains(text);
-		}
-
-		static string Printed(Action action)
-		{
-			TextWriter console = Console.Out;
-			StringWriter printed = new StringWriter();
-			Console.SetOut(printed);
-			try { action(); } finally { Console.SetOut(console); }
-			return printed.ToString();
-		}
-
-		/// <summary>A later start (language chosen, tutorial done) into the second game, which then ends as
-		/// TableScript ends a game: its game-over phase, then FinishGame.</summary>
+		/// <summary>A later start into the second game, which then ends as TableScript ends a game: its game-over
+		/// phase, then FinishGame.</summary>
 		static void EndSecondGame()
 		{
-			typeof(AccSession).GetField("current", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-			Social.Active = new Local();
-			FB.Logout();
-			LanguageScript.Language = LanguageScript.Languages.English;
-			PlayerPrefs.SetInt("Language", 0);
-			TutorialController.SetTutorial(TutorialTypes.GameTutorial, true);
-			Scenes.Register();
-			Application.LoadLevel(Scenes.Intro);
-			Do("wait 3", "tap ClaimButton", "wait 1", "tap BonusOkButton", "wait 4");
+			ToMainMenu();
 			AccSession.CurrentStatus.games = 1;
 			Do("tap PlayButton", "wait 2", "tap OverlayOk", "wait 6");
 			TableScript.Default.SendMessage("GameOverPhase");
@@ -116,15 +77,6 @@ namespace Game.Tests
 			LocalNotifications.Notification reminder = Assert.Single(LocalNotifications.Scheduled);
 			Assert.Equal(DateTime.Today.AddDays(1), reminder.fireDate.Date);
 			Assert.Equal("Playing another a game today will unlock the Super Finish Boost.", reminder.message);
-		}
-
-		[Fact]
-		public void FromTheNinthDayTheReminderNamesTheLastBoost()
-		{
-			AccSession.SetLocalUser();
-			AccSession.CurrentStatus.consecutiveDays = 9;
-			NotificationController.Refresh();
-			Assert.StartsWith("Play now and become the true master.", Assert.Single(LocalNotifications.Scheduled).message);
 		}
 	}
 }

@@ -6,6 +6,11 @@ namespace Game.Tests
 {
 	public class BasicsTests
 	{
+		public BasicsTests()
+		{
+			Fresh.Start();
+		}
+
 		[Theory]
 		[InlineData(0, 100)]
 		[InlineData(7, 100)]
@@ -28,15 +33,11 @@ namespace Game.Tests
 		public void GetTextFollowsTheLanguageAndIsEmptyPastTheRow()
 		{
 			var expected = new[] { "Continue", "Verder", "Weiter", "Continuar" };
-			try {
-				for (int i = 0; i < expected.Length; i++) {
-					LanguageScript.Language = (LanguageScript.Languages)i;
-					Assert.Equal(expected[i], LanguageScript.GetText(LanguageScript.StringType.ButtonLabels, 2));
-				}
-				Assert.Equal(string.Empty, LanguageScript.GetText(LanguageScript.StringType.ButtonLabels, 999));
-			} finally {
-				LanguageScript.Language = LanguageScript.Languages.English;
+			for (int i = 0; i < expected.Length; i++) {
+				LanguageScript.Language = (LanguageScript.Languages)i;
+				Assert.Equal(expected[i], LanguageScript.GetText(LanguageScript.StringType.ButtonLabels, 2));
 			}
+			Assert.Equal(string.Empty, LanguageScript.GetText(LanguageScript.StringType.ButtonLabels, 999));
 		}
 	}
 }

@@ -8,6 +8,11 @@ namespace Game.Tests
 {
 	public class GameModelTests
 	{
+		public GameModelTests()
+		{
+			Fresh.Start();
+		}
+
 		// Records the missions the game reports for the level group it is given.
 		class Missions : MissionsDelegate
 		{
@@ -87,8 +92,6 @@ namespace Game.Tests
 		[Fact]
 		public void AGoGameScoresRowsRewindsAMoveAndEndsWhenTheOrbsRunOut()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
 			var game = NewGame(new Missions());
 			Assert.Equal(25, game.TurnsLeftInt());
 
@@ -140,8 +143,6 @@ namespace Game.Tests
 		[Fact]
 		public void TheTutorialScriptsBlastTheirRows()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
 			var game = NewGame(new Missions(), GameMode.ClassicTutorial1);
 			int[] script = { 1, 1, 2, 0, 5, 6, 3, 0, 2, 1, 1, 0 };
 			for (int i = 0; i < script.Length; i += 4) {
@@ -183,8 +184,6 @@ namespace Game.Tests
 		[InlineData(0, 7, 1, -1)]
 		public void FiveInARowIsFoundInEveryDirectionAndGrayMatches(int line, int column, int lineStep, int columnStep)
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
 			var table = new Table();
 			for (int i = 0; i < 4; i++) table.SetMarble(new Position(line + i * lineStep, column + i * columnStep), OrbType.White);
 			Assert.Equal(0, table.SearchForRows(null, false, true));
@@ -195,8 +194,6 @@ namespace Game.Tests
 		[Fact]
 		public void APushChainStopsAtTheBorderOrAScrewedSquareAndCannotComeStraightBack()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
 			// A new table fills lines 0 to 2; line 3 is empty.
 			var table = new Table();
 			int top = table.squareId[0, 1];
@@ -220,8 +217,6 @@ namespace Game.Tests
 		[Fact]
 		public void ABombCountsDownEachTurnAndEndsTheGameAtZero()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
 			var game = NewGame(new Missions());
 			Assert.True(Place(game, OrbType.Black, OrbFeature.Bomb, 7, 7));
 			Orb bomb = game.GetOrb(7, 7);
@@ -240,8 +235,6 @@ namespace Game.Tests
 		[Fact]
 		public void APowerSquareScoresEachTurnAndCountsForHoldingItThreeTurns()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
 			var missions = new Missions { group = (int)MissionType.HoldSquare3Turns / 3 };
 			var game = NewGame(missions);
 			Set(game, OrbType.White, 6, 0, 6, 1, 7, 0);

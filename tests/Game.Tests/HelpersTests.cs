@@ -6,11 +6,14 @@ namespace Game.Tests
 {
 	public class HelpersTests
 	{
+		public HelpersTests()
+		{
+			Fresh.Start();
+		}
+
 		[Fact]
 		public void SavedRecordsReadBackAsAccStatusGoSessionAndASessionWriteThem()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
 			AccStatus status = new AccStatus(new AccStatus("{635000000000000000;4321;2051203;{2015,3,7,4};{9,12,40,3,1}}").ToString());
 			Assert.Equal("{635000000000000000;4321;2051203;{2015,3,7,4};{9,12,40,3,1}}", status.ToString());
 			Assert.Equal(new[] { 5, 12, 3 }, status.missionStatus);
@@ -31,11 +34,10 @@ namespace Game.Tests
 		[Fact]
 		public void MissionProgressReachesItsGoalAndOnlyPerGameMissionsResetAfterAGame()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
 			GameObject go = new GameObject("AppController");
 			go.SetActive(false);
 			AppController app = go.AddComponent<AppController>();
+			new GameObject("MissionScroll").AddComponent<MissionScroll>();	// told of each completed mission
 			AccSession.SetLocalUser();
 
 			// Group 4: "Use 3 purple special balls in one game" is its mission 1.
@@ -61,8 +63,6 @@ namespace Game.Tests
 		[Fact]
 		public void TutorialStepsAreKeptInThePrefs()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
 			TutorialController.SetTutorial(TutorialTypes.ScrewTutorial, true);
 			TutorialController.TutorialComplete = true;
 			TutorialController.LoadTutorialInfo();

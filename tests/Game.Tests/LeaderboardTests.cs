@@ -1,34 +1,14 @@
-using System;
-using System.IO;
-using System.Reflection;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using Xunit;
+using static Game.Tests.Fresh;
 
 namespace Game.Tests
 {
-	public class LeaderboardTests : IDisposable
+	public class LeaderboardTests
 	{
 		public LeaderboardTests()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
-			Social.Active = new Local();
-		}
-
-		public void Dispose()
-		{
-			Social.Active = new Local();
-		}
-
-		/// <summary>What the service's achievements screen prints while the action runs.</summary>
-		static string Printed(Action action)
-		{
-			TextWriter console = Console.Out;
-			StringWriter printed = new StringWriter();
-			Console.SetOut(printed);
-			try { action(); } finally { Console.SetOut(console); }
-			return printed.ToString();
+			Fresh.Start();
 		}
 
 		[Fact]
@@ -47,31 +27,11 @@ namespace Game.Tests
 			Assert.Contains("Blast50Bombs: 100% (unlocked)", Printed(GameCenterController.Default.ShowAchievements));
 		}
 
-		/// <summary>A later start from the intro to the main menu; signedIn: a past sign-in is remembered.</summary>
-		static void StartToMainMenu(bool signedIn)
-		{
-			typeof(AccSession).GetField("current", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-			FB.Logout();
-			LanguageScript.Language = LanguageScript.Languages.English;
-			PlayerPrefs.SetInt("Language", 0);
-			TutorialController.SetTutorial(TutorialTypes.GameTutorial, true);
-			if (signedIn)
-				PlayerPrefs.SetInt("ted", 1);
-			Scenes.Register();
-			Application.LoadLevel(Scenes.Intro);
-			Do("wait 3", "tap ClaimButton", "wait 1", "tap BonusOkButton", "wait 4");
-		}
-
-		static void Do(params string[] commands)
-		{
-			foreach (string command in commands)
-				Program.Run(command.Split(' '));
-		}
-
 		[Fact]
 		public void AFinishedGamesScoreComesBackFromTheLeaderboardIntoTheScoreRows()
 		{
-			StartToMainMenu(true);
+			PlayerPrefs.SetInt("ted", 1);	// a past sign-in is remembered
+			ToMainMenu();
 			Assert.True(GameCenterController.IsLoggedIn);
 			AppController.Default.FinishGame(2345);
 			Do("tap OptionsButton", "wait 3", "tap OptionsBackButton", "wait 4");
@@ -84,7 +44,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheLeaderboardButtonSignsInThenShowsTheAchievements()
 		{
-			StartToMainMenu(false);
+			ToMainMenu();
 			Do("tap OptionsButton", "wait 3");
 			Assert.False(GameCenterController.IsLoggedIn);
 			Assert.DoesNotContain("[Achievements", Printed(() => Do("tap LeaderboardButton")));

@@ -5,80 +5,61 @@ namespace Game.Tests
 {
 	public class ScreenPartsTests
 	{
+		public ScreenPartsTests()
+		{
+			Fresh.Start();
+		}
+
 		[Fact]
 		public void ChoosingALanguageRelabelsARegisteredLabel()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
 			GameObject go = new GameObject("title");
 			TextMesh text = go.AddComponent<TextMesh>();
 			aLanguageLabel label = go.AddComponent<aLanguageLabel>();
 			label.type = LanguageScript.StringType.ButtonLabels;
 			label.index = 2;
 			Host.Frame();
-			try {
-				Assert.Equal("Continue", text.text);
-				LanguageScript.Language = LanguageScript.Languages.German;
-				Assert.Equal("Weiter", text.text);
-			} finally {
-				LanguageScript.Language = LanguageScript.Languages.English;
-			}
+			Assert.Equal("Continue", text.text);
+			LanguageScript.Language = LanguageScript.Languages.German;
+			Assert.Equal("Weiter", text.text);
 		}
 
-		/// <summary>The AppScene that the start builds, with boosts 0 to days unlocked and none selected (the account
-		/// of an earlier test in this process is saved again when the scene sets the local user).</summary>
+		/// <summary>The AppScene that the start builds, with boosts 0 to days unlocked.</summary>
 		static IsButtonDelegate BoostMenu(int days)
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
-			Scenes.Register();
 			Application.LoadLevel(Scenes.App);
 			Host.Frame();
 			AccSession.CurrentStatus.consecutiveDays = days;
-			AccSession.CurrentStatus.boosts = 0;
 			return BoostMenuScript.Default;
 		}
 
 		[Fact]
 		public void BoostsSelectedInTheBoostMenuGoToTheTable()
 		{
-			IsButtonDelegate boosts = BoostMenu(3);
-			try {
-				boosts.DidReleaseButton(4);	// boost 3: Rewind
-				AppController.Default.ShowGoTable();
-				Assert.True(TableScript.Default.HasRewind());
-			} finally {
-				AccSession.CurrentStatus.boosts = 0;
-			}
+			BoostMenu(3).DidReleaseButton(4);	// boost 3: Rewind
+			AppController.Default.ShowGoTable();
+			Assert.True(TableScript.Default.HasRewind());
 		}
 
 		[Fact]
 		public void ALockedBoostOrASeventhIsNotSelected()
 		{
 			IsButtonDelegate boosts = BoostMenu(9);
-			try {
-				for (int i = 1; i <= 7; i++) {
-					boosts.DidReleaseButton(i);
-				}
-				Assert.False(BoostController.Default.IsSelected(6));
-				Assert.Equal(LanguageScript.GetText(LanguageScript.StringType.BoostMessages, 2), BoostController.Default.descriptionLabel.text);
+			for (int i = 1; i <= 7; i++)
+				boosts.DidReleaseButton(i);
+			Assert.False(BoostController.Default.IsSelected(6));
+			Assert.Equal(LanguageScript.GetText(LanguageScript.StringType.BoostMessages, 2), BoostController.Default.descriptionLabel.text);
 
-				boosts.DidReleaseButton(1);	// deselected: room for the seventh again
-				AccSession.CurrentStatus.consecutiveDays = 5;
-				boosts.DidReleaseButton(7);
-				Assert.False(BoostController.Default.IsSelected(6));
-				Assert.Equal(LanguageScript.GetText(LanguageScript.StringType.BoostMessages, 1), BoostController.Default.descriptionLabel.text);
-			} finally {
-				AccSession.CurrentStatus.boosts = 0;
-				AccSession.CurrentStatus.consecutiveDays = 0;
-			}
+			boosts.DidReleaseButton(1);	// deselected: room for the seventh again
+			AccSession.CurrentStatus.consecutiveDays = 5;
+			boosts.DidReleaseButton(7);
+			Assert.False(BoostController.Default.IsSelected(6));
+			Assert.Equal(LanguageScript.GetText(LanguageScript.StringType.BoostMessages, 1), BoostController.Default.descriptionLabel.text);
 		}
 
 		[Fact]
 		public void DraggingTheSoundBarSetsTheVolumeThatTapAudioBackKeeps()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
 			GameObject cam = new GameObject("camera");
 			cam.transform.position = new Vector3(0f, 0f, -10f);
 			cam.AddComponent<Camera>().orthographicSize = 8f;

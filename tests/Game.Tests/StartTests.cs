@@ -3,8 +3,8 @@ using System.Linq;
 using System.Reflection;
 using BlastBall;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using Xunit;
+using static Game.Tests.Fresh;
 
 namespace Game.Tests
 {
@@ -13,40 +13,9 @@ namespace Game.Tests
 	/// </summary>
 	public class StartTests
 	{
-		/// <summary>A start from the intro; played: the language was chosen and the tutorial done before.</summary>
-		static void Start(bool played, string account = null)
+		public StartTests()
 		{
-			Host.Clear();
-			PlayerPrefs.DeleteAll();
-			typeof(AccSession).GetField("current", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-			Social.Active = new Local();
-			FB.Logout();
-			LanguageScript.Language = LanguageScript.Languages.English;
-			if (played) {
-				PlayerPrefs.SetInt("Language", 0);
-				TutorialController.SetTutorial(TutorialTypes.GameTutorial, true);
-			}
-			if (account != null)
-				PlayerPrefs.SetString("l22", account);
-			Scenes.Register();
-			Application.LoadLevel(Scenes.Intro);
-			Do("wait 3");
-		}
-
-		static void Do(params string[] commands)
-		{
-			foreach (string command in commands)
-				Program.Run(command.Split(' '));
-		}
-
-		static bool Shows(string text)
-		{
-			return Program.Screen().Contains(text);
-		}
-
-		static void ToMainMenu()
-		{
-			Do("tap ClaimButton", "wait 1", "tap BonusOkButton", "wait 4");
+			Fresh.Start();
 		}
 
 		static void StartGame(string playButton)
@@ -120,11 +89,12 @@ namespace Game.Tests
 		[Fact]
 		public void FirstStartAsksTheLanguageThenStartsTheTutorialThatPauseSkips()
 		{
-			Start(false);
+			Application.LoadLevel(Scenes.Intro);
+			Do("wait 3");
 			Assert.True(Shows("LanguageSpanishLabel \"Espagnol\""));
 			Do("tap LanguageEnglish", "tap LanguageOk", "wait 3");
 			Assert.Equal(0, PlayerPrefs.GetInt("Language"));
-			Assert.True(Shows("OverlayTitle \"Welcome to Blastball!\""));
+			Assert.Equal(OverlayStyle.TutorialIntro, OverlayScript.Default.GetStyle());
 			Do("tap OverlayOk", "wait 6");
 			Assert.True(Shows("Drag the ball below to the blinking area."));
 			Do("tap PauseButton", "wait 2", "tap OverlayOk", "wait 4");
@@ -137,7 +107,8 @@ namespace Game.Tests
 		{
 			// the local account played yesterday, on its third day in a row
 			System.DateTime day = System.DateTime.Now.AddDays(-1);
-			Start(true, "Local Player={1;0;0;{" + day.Year + "," + day.Month + "," + day.Day + ",2};{0,0,0,0,0}}={0;0;0;{2014,1,1,0};{0,0,0,0,0}}");
+			PlayerPrefs.SetString("l22", "Local Player={1;0;0;{" + day.Year + "," + day.Month + "," + day.Day + ",2};{0,0,0,0,0}}={0;0;0;{2014,1,1,0};{0,0,0,0,0}}");
+			LaterStart();
 			Assert.True(Shows("OverlayTitle \"Daily Boost Bonus\""));
 			Assert.True(Shows("TodaysBoostName \"Rewind\""));
 			Do("tap ClaimButton", "wait 1");
@@ -150,7 +121,6 @@ namespace Game.Tests
 		[Fact]
 		public void AGameFromTheMainMenuPlaysToItsEndAndTheEndMenu()
 		{
-			Start(true);
 			ToMainMenu();
 			Do("tap PlayButton", "wait 2");
 			Assert.True(Shows("OverlayOkLabel \"Go\""));
@@ -168,7 +138,6 @@ namespace Game.Tests
 		[Fact]
 		public void PauseGoesBackToTheGameOrQuitsToTheMainMenu()
 		{
-			Start(true);
 			ToMainMenu();
 			StartGame("PlayButton");
 			Do("tap PauseButton", "wait 2");
@@ -184,7 +153,6 @@ namespace Game.Tests
 		[Fact]
 		public void BoostsChosenInTheBoostMenuGoIntoTheGame()
 		{
-			Start(true);
 			ToMainMenu();
 			Do("tap BoostsButton", "wait 3", "tap Boost1", "wait 1");
 			Assert.True(Shows("BoostTitle \"Unscrew\""));
@@ -193,9 +161,28 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheRewindBoostUndoesTheLastMoveOnce()
+		{
+			// the fourth day in a row unlocks Rewind, the fourth boost
+			System.DateTime day = System.DateTime.Now.AddDays(-1);
+			PlayerPrefs.SetString("l22", "Local Player={1;0;0;{" + day.Year + "," + day.Month + "," + day.Day + ",2};{0,0,0,0,0}}={0;0;0;{2014,1,1,0};{0,0,0,0,0}}");
+			ToMainMenu();
+			Do("tap BoostsButton", "wait 3", "tap Boost4", "wait 1");
+			StartGame("BoostPlayButton");
+			Assert.True(Shows("BoostCounter1 [boost 4]"));
+			int cell = Enumerable.Range(0, 64).First(i => Game.GetOrb(i / 8, i % 8) != null && Game.GetOrb(i / 8, i % 8).IsEmpty);
+			string place = "up " + At(TableScript.GetOrbPos(cell / 8, cell % 8));
+			Do("down OrbSlot", place, "wait 0.5", "tap BoostButton1", "wait 2");
+			Assert.Equal(GameSession.Phase.PlaceOrb, Game.phase);
+			Assert.True(Game.GetOrb(cell / 8, cell % 8).IsEmpty);
+			Assert.False(Shows("BoostCounter1"));
+			Do("down OrbSlot", place, "wait 0.5", "tap BoostButton1", "wait 2");
+			Assert.Equal(GameSession.Phase.SlideSquare, Game.phase);
+		}
+
+		[Fact]
 		public void TheMissionsScreenShowsTheCurrentThreeMissions()
 		{
-			Start(true);
 			ToMainMenu();
 			Do("tap BoostsButton", "wait 3", "tap BoostMissionsButton", "wait 3");
 			Assert.True(Shows("MissionText \"Blast a horizontal row\""));
@@ -205,9 +192,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AMissionCompletedInAGameShowsAsCompletedOnTheMissionsScreen()
+		{
+			ToMainMenu();
+			// The board is random: a bomb may end a game before any mission moves, so up to five games.
+			for (int played = 0; played < 5 && !AccSession.CurrentStatus.missionStatus.Contains(1); played++) {
+				StartGame("PlayButton");
+				for (int turn = 0; turn < 60 && !Game.IsOver && !AccSession.CurrentStatus.missionStatus.Contains(1); turn++)
+					PlayTurn();
+				if (Game.IsOver)
+					Do("wait 8", "ad close", "wait 4", "tap EndMainButton", "wait 4");
+				else
+					Do("tap PauseButton", "wait 2", "tap OverlayOk", "wait 4");
+			}
+			Assert.Contains(1, AccSession.CurrentStatus.missionStatus);
+			Do("tap BoostsButton", "wait 3", "tap BoostMissionsButton", "wait 1.5");
+			Assert.True(Shows("MissionText \"Completed\""));
+		}
+
+		[Fact]
 		public void OptionsSetTheAudioForLaterStartsTheLanguageTheTutorialAndTheSignIns()
 		{
-			Start(true);
 			ToMainMenu();
 			Do("tap OptionsButton", "wait 3", "tap AudioButton", "wait 3", "tap MusicButton");
 			Assert.True(Shows("MusicButtonLabel \"Music is Off\""));
@@ -228,7 +233,6 @@ namespace Game.Tests
 		[Fact]
 		public void TheEndMenuPlaysAgainAndTheFourthGameAsksForARating()
 		{
-			Start(true);
 			ToMainMenu();
 			AccSession.CurrentStatus.games = 3;
 			StartGame("PlayButton");
