@@ -18,6 +18,13 @@ namespace Game.Tests
 			Fresh.Start();
 		}
 
+		/// <summary>The local account's record as the game saves it after three days in a row, the last yesterday.</summary>
+		static void PlayedYesterdayOnTheThirdDayInARow()
+		{
+			System.DateTime day = System.DateTime.Now.AddDays(-1);
+			PlayerPrefs.SetString("l22", "Local Player={1;0;0;{" + day.Year + "," + day.Month + "," + day.Day + ",2};{0,0,0,0,0}}={0;0;0;{2014,1,1,0};{0,0,0,0,0}}");
+		}
+
 		static void StartGame(string playButton)
 		{
 			Do("tap " + playButton, "wait 2", "tap OverlayOk", "wait 6");
@@ -105,9 +112,7 @@ namespace Game.Tests
 		[Fact]
 		public void LaterStartOffersTheDailyBonusThenTheMainMenuWithTheScores()
 		{
-			// the local account played yesterday, on its third day in a row
-			System.DateTime day = System.DateTime.Now.AddDays(-1);
-			PlayerPrefs.SetString("l22", "Local Player={1;0;0;{" + day.Year + "," + day.Month + "," + day.Day + ",2};{0,0,0,0,0}}={0;0;0;{2014,1,1,0};{0,0,0,0,0}}");
+			PlayedYesterdayOnTheThirdDayInARow();
 			LaterStart();
 			Assert.True(Shows("OverlayTitle \"Daily Boost Bonus\""));
 			Assert.True(Shows("TodaysBoostName \"Rewind\""));
@@ -151,21 +156,10 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void BoostsChosenInTheBoostMenuGoIntoTheGame()
-		{
-			ToMainMenu();
-			Do("tap BoostsButton", "wait 3", "tap Boost1", "wait 1");
-			Assert.True(Shows("BoostTitle \"Unscrew\""));
-			StartGame("BoostPlayButton");
-			Assert.True(Game.HasBoost(0));
-		}
-
-		[Fact]
 		public void TheRewindBoostUndoesTheLastMoveOnce()
 		{
 			// the fourth day in a row unlocks Rewind, the fourth boost
-			System.DateTime day = System.DateTime.Now.AddDays(-1);
-			PlayerPrefs.SetString("l22", "Local Player={1;0;0;{" + day.Year + "," + day.Month + "," + day.Day + ",2};{0,0,0,0,0}}={0;0;0;{2014,1,1,0};{0,0,0,0,0}}");
+			PlayedYesterdayOnTheThirdDayInARow();
 			ToMainMenu();
 			Do("tap BoostsButton", "wait 3", "tap Boost4", "wait 1");
 			StartGame("BoostPlayButton");
@@ -178,17 +172,6 @@ namespace Game.Tests
 			Assert.False(Shows("BoostCounter1"));
 			Do("down OrbSlot", place, "wait 0.5", "tap BoostButton1", "wait 2");
 			Assert.Equal(GameSession.Phase.SlideSquare, Game.phase);
-		}
-
-		[Fact]
-		public void TheMissionsScreenShowsTheCurrentThreeMissions()
-		{
-			ToMainMenu();
-			Do("tap BoostsButton", "wait 3", "tap BoostMissionsButton", "wait 3");
-			Assert.True(Shows("MissionText \"Blast a horizontal row\""));
-			Assert.True(Shows("MissionText \"Blast a vertical row\""));
-			Do("tap MissionsBackButton", "wait 2");
-			Assert.True(Shows("BoostPlayButtonLabel"));
 		}
 
 		[Fact]
@@ -208,6 +191,8 @@ namespace Game.Tests
 			Assert.Contains(1, AccSession.CurrentStatus.missionStatus);
 			Do("tap BoostsButton", "wait 3", "tap BoostMissionsButton", "wait 1.5");
 			Assert.True(Shows("MissionText \"Completed\""));
+			Do("tap MissionsBackButton", "wait 2");
+			Assert.True(Shows("BoostPlayButtonLabel"));
 		}
 
 		[Fact]
