@@ -619,6 +619,9 @@ public class GameSession : IAppEventHandler {
                             DidCompleteMission( MissionType.Finish25OrbsWithoutSpecials );
                         }
                     }
+                } else if ( CountOrbs() == Table.MaxSquares * 4 ) {
+                    // The board has no empty spot left for the next orb.
+                    endType = EndType.Fillup;
                 } else {
                     currentOrb.Copy( orb );
                 }

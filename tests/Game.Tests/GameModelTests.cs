@@ -233,6 +233,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AFullBoardEndsTheGameWithFillup()
+		{
+			var game = NewGame(new Missions());
+			// Colours alternate along each line and in pairs of lines: no row anywhere, even after a sideways slide.
+			var spots = Enumerable.Range(0, 64).Where(i => game.GetOrb(i / 8, i % 8) != null).ToList();
+			System.Func<int, OrbType> colour = i => (i / 16 + i % 8) % 2 == 0 ? OrbType.Black : OrbType.White;
+			foreach (int i in spots.Skip(1)) Set(game, colour(i), i / 8, i % 8);
+			Assert.True(Place(game, colour(spots[0]), OrbFeature.None, spots[0] / 8, spots[0] % 8));
+			Assert.True(game.CanPush(0, 2, 0, 3) > 0 && game.UpdateMove());
+			Run(game, 2);
+			Assert.Equal(EndType.Fillup, game.GetEndType());
+		}
+
+		[Fact]
 		public void APowerSquareScoresEachTurnAndCountsForHoldingItThreeTurns()
 		{
 			var missions = new Missions { group = (int)MissionType.HoldSquare3Turns / 3 };
