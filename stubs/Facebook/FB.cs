@@ -1,6 +1,7 @@
 // Stand-in for the Facebook sign-in SDK, not Facebook itself: a plain in-process replacement that
 // signs in a local test user who has two friends, with no network and no dialog. Only the calls
-// aFacebookController makes. The sign-in is kept in memory, so a new process starts signed out.
+// aFacebookController makes. As the SDK keeps its sign-in on the phone, the sign-in is kept in the prefs
+// file, so a new process starts signed in until Logout.
 using System;
 using UnityEngine;
 
@@ -26,7 +27,9 @@ public static class FB
 	public static readonly string TestUserName = "Test User";
 	static readonly Friend[] testFriends = { new Friend("fb1002", "Anna Friend"), new Friend("fb1003", "Ben Friend") };
 
-	public static bool IsLoggedIn { get; private set; }
+	const string SignInKey = "FB stand-in: signed in";
+
+	public static bool IsLoggedIn { get { return PlayerPrefs.HasKey(SignInKey); } }
 
 	public static string UserId { get { return IsLoggedIn ? TestUserId : string.Empty; } }
 	public static string UserName { get { return IsLoggedIn ? TestUserName : string.Empty; } }
@@ -46,14 +49,14 @@ public static class FB
 	/// <summary>Signs the test user in and answers at once with whether it succeeded.</summary>
 	public static void Login(Action<bool> onLogin)
 	{
-		IsLoggedIn = true;
+		PlayerPrefs.SetInt(SignInKey, 1);
 		Debug.Log("FB.Login: " + TestUserName);
 		onLogin(true);
 	}
 
 	public static void Logout()
 	{
-		IsLoggedIn = false;
+		PlayerPrefs.DeleteKey(SignInKey);
 		Debug.Log("FB.Logout");
 	}
 }

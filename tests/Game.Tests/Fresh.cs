@@ -16,9 +16,10 @@ namespace Game.Tests
 	{
 		/// <summary>The game's statics as a new process has them, taken at the first Start (every test calls it first):
 		/// a value, text, null or method is put back (AccSession.current, the language, each Default and aRoot main,
-		/// GameCenterController's score, DailyBonusMenuScript.claimedBoost, ...); a list (empty then) is emptied.</summary>
+		/// GameCenterController's score, DailyBonusMenuScript.claimedBoost, ...), and the Facebook stand-in's; a list
+		/// (empty then) is emptied.</summary>
 		static readonly Tuple<FieldInfo, object>[] initial = typeof(AppController).Assembly.GetTypes()
-			.SelectMany(t => new[] { t, t.BaseType ?? t }).Where(t => t.Assembly == typeof(AppController).Assembly && !t.ContainsGenericParameters).Distinct()
+			.SelectMany(t => new[] { t, t.BaseType ?? t }).Where(t => t.Assembly == typeof(AppController).Assembly && !t.ContainsGenericParameters).Append(typeof(FB)).Distinct()
 			.SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.DeclaredOnly))
 			.Where(f => !f.IsInitOnly && !f.IsLiteral).Select(f => Tuple.Create(f, f.GetValue(null)))
 			.Where(f => f.Item2 == null || f.Item2 is ValueType || f.Item2 is string || f.Item2 is Delegate || f.Item2 is IList && !((IList)f.Item2).IsFixedSize)
@@ -33,15 +34,14 @@ namespace Game.Tests
 			Restart();
 		}
 
-		/// <summary>A new process on the same phone (prefs and server stay): no objects, the game's statics as they
-		/// start, the tutorials read from the prefs, nothing signed in, ads on, the start's scenes.</summary>
+		/// <summary>A new process on the same phone (prefs, Facebook sign-in and server stay): no objects, the game's
+		/// statics as they start, the tutorials read from the prefs, Google signed out, ads on, the start's scenes.</summary>
 		public static void Restart()
 		{
 			Host.Clear();
 			foreach (var f in initial)
 				if (f.Item2 is IList) ((IList)f.Item2).Clear(); else f.Item1.SetValue(null, f.Item2);
 			TutorialController.LoadTutorialInfo();
-			FB.Logout();
 			Social.Active = new Local();
 			RevMob.Online = RevMob.HasAds = true;
 			Scenes.Register();

@@ -216,6 +216,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AFacebookSignInStaysForTheNextStartWhoseFriendsTabListsTheFriends()
+		{
+			GameServer.UpdateUserInfo("fb1002", "Anna Friend", "1", "0", 700, 0, "{2014,1,1,0}", "{}");
+			ToMainMenu();
+			Do("tap OptionsButton", "wait 3", "tap FacebookButton", "wait 1");
+			Restart();
+			ToMainMenu();
+			Do("tap MainFriendsTab", "wait 2");
+			Assert.True(Shows("EntryName \"1. Anna Friend\""));
+			Assert.True(Shows("EntryScore \"700\""));
+			Assert.True(Shows("EntryName \"3. Test User\""));
+		}
+
+		[Fact]
 		public void TheEndMenuPlaysAgainAndTheFourthGameAsksForARating()
 		{
 			ToMainMenu();
