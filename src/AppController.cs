@@ -281,6 +281,8 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		
 		aFacebookController.main.CheckState();
 		TutorialController.CheckTutorialState();
+		this.musicLabel.text = LanguageScript.GetText(LanguageScript.StringType.ButtonLabels, this.musicIsOn ? 9 : 10);
+		this.soundLabel.text = LanguageScript.GetText(LanguageScript.StringType.ButtonLabels, this.soundIsOn ? 11 : 12);
 		
 		// Changing language from Options only closes the overlay. On first launch it goes on to
 		// the daily bonus or the tutorial.

@@ -3,8 +3,8 @@
 // its "delay", then runs for its "time" (default 1 s) over frames (Time.deltaTime) with a linear ease (the scripts
 // set no easetype), and when done sends "oncomplete" to "oncompletetarget" (default: the tweened object) with
 // "oncompleteparams", by SendMessage. Hash keys are case-insensitive; int and double values count as floats.
-// When a tween starts, it replaces a running tween of the same kind (move to, move by, scale to, ...) on that
-// object. Positions are world positions unless "islocal" (or iTween.Defaults.isLocal) says local. FadeTo acts on
+// When a tween starts (in Start, before any Update of that frame, or after its delay), it replaces a running tween
+// of the same kind (move to, move by, scale to, ...) on that object. Positions are world positions unless "islocal" (or iTween.Defaults.isLocal) says local. FadeTo acts on
 // the object and its children; the alpha is that of a SpriteRenderer's colour, else of the renderer's material
 // (a TextMesh's text included). The *Update calls move a step toward the target each time they are called:
 // the share Time.deltaTime / time of what is left, all of it when time is 0.
@@ -87,6 +87,13 @@ public class iTween : MonoBehaviour
 	static float Float(Hashtable args, string key, float otherwise)
 	{
 		return args.Contains(key) ? Convert.ToSingle(args[key], System.Globalization.CultureInfo.InvariantCulture) : otherwise;
+	}
+
+	/// <summary>As in the engine, a new component's Start comes before any Update of the frame: a tween without a
+	/// delay starts there.</summary>
+	void Start()
+	{
+		if (type != null && delay <= 0f) Begin();
 	}
 
 	void Update()

@@ -106,11 +106,16 @@ namespace UnityEngine
 			return c is MonoBehaviour && !c.m_destroyed && c.m_running && c.m_gameObject.activeInHierarchy;
 		}
 
+		/// <summary>As in the engine, a component that is enabled while the message goes round gets it from the next
+		/// frame on; one disabled or destroyed on the way no longer gets it.</summary>
 		static void Broadcast(GameObject[] objects, string message)
 		{
+			List<Component> running = new List<Component>();
 			foreach (GameObject go in objects)
-				foreach (Component c in go.m_components.ToArray())
-					if (c.m_started && Runs(c)) CallMessage(c, message);
+				foreach (Component c in go.m_components)
+					if (c.m_started && Runs(c)) running.Add(c);
+			foreach (Component c in running)
+				if (Runs(c)) CallMessage(c, message);
 		}
 
 		/// <summary>The component is in an active hierarchy: Awake once, then OnEnable if enabled.</summary>

@@ -216,6 +216,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ALanguageChosenAgainFromTheOptionsShowsItsMenuEachTimeAndRelabelsTheAudioMenu()
+		{
+			ToMainMenu();
+			Do("tap OptionsButton", "wait 3");
+			foreach (string language in new[] { "Dutch", "German" }) {
+				Do("tap LanguageButton", "wait 3");
+				Assert.True(Shows("Language" + language + "Label"));
+				Do("tap Language" + language, "tap LanguageOk", "wait 3");
+			}
+			Do("tap AudioButton", "wait 3");
+			Assert.True(Shows("MusicButtonLabel \"Musik ist An\""));
+		}
+
+		[Fact]
 		public void AFacebookSignInStaysForTheNextStartWhoseFriendsTabListsTheFriends()
 		{
 			GameServer.UpdateUserInfo("fb1002", "Anna Friend", "1", "0", 700, 0, "{2014,1,1,0}", "{}");
