@@ -443,6 +443,10 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		// again, currentPhase must first be set to something else.
 		if (appScene != this.currentPhase && appScene != AppScene.None)
 		{
+			if (this.currentPhase == AppScene.BoostMenu)
+			{
+				this.boostCtrl.messages.End();
+			}
 			this.RemoveMenu();
 			this.currentPhase = appScene;
 			this.SetMenu(this.sceneMenu[(int)appScene], delay);

@@ -6,5 +6,7 @@
 /// </summary>
 public enum Boost
 {
+	Unscrew = 0,
+	BombDefuse = 2,
 	Rewind = 3
 }

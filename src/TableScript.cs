@@ -347,6 +347,8 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 			boostCounters[i].SetSprite(currentBoosts[i]);
 		
 		game.Reset(gameMode, currentBoosts, AppController.Default);
+		unscrewsLeft = game.HasBoost((int)Boost.Unscrew) ? 1 : 0;
+		defusesLeft = game.HasBoost((int)Boost.BombDefuse) ? 1 : 0;
 		scoreScript.Reset(0, !tutorialMode, string.Empty, string.Empty);
 
 		// reset squares
@@ -2241,6 +2243,31 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		return false;
 	}
 	
+	/// <summary>
+	/// A boost slot acts for the boost it holds: Rewind undoes the last move; Unscrew and Bomb Defuse, with their
+	/// use left and a screw or a bomb on the board, let the player pick the ball while a move is being chosen.
+	/// The other boosts act through GameSession.HasBoost.
+	/// </summary>
+	private void TapBoost(int slot)
+	{
+		if (currentBoosts[slot] == (int)Boost.Rewind) {
+			if (HasRewind()) StartRewindingGame();
+			return;
+		}
+		if (currentPhase != TablePhase.OrbPick && currentPhase != TablePhase.SquareSelect) {
+			return;
+		}
+		if (currentBoosts[slot] == (int)Boost.Unscrew && unscrewsLeft > 0 && game.HasScrews) {
+			unscrewsLeft--;
+			boostCounters[slot].RemoveSprite();
+			SetPhase(TablePhase.OrbUnscrewSelect);
+		} else if (currentBoosts[slot] == (int)Boost.BombDefuse && defusesLeft > 0 && game.HasBomb) {
+			defusesLeft--;
+			boostCounters[slot].RemoveSprite();
+			SetPhase(TablePhase.OrbDefuseSelect);
+		}
+	}
+	
 	public void PlayPopOrb()
 	{
 		popOrbPitch += 0.03f;
@@ -2298,7 +2325,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 	public void DidReleaseButton(int index)
 	{
 		switch (index) {
-			// Buttons 7 and 8 both pause. Button 9 closes an info overlay. Button 10 uses the Rewind boost.
+			// Buttons 7 and 8 both pause. Button 9 closes an info overlay. Buttons 10 to 15 are the boost slots.
 			case 7:
 				TapPause();
 			break;
@@ -2311,8 +2338,8 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 				TapInfoContinue();
 			break;
 				
-			case 10:
-				if (HasRewind()) StartRewindingGame();
+			case 10: case 11: case 12: case 13: case 14: case 15:
+				TapBoost(index - 10);
 			break;
 		}
 	}

@@ -272,8 +272,10 @@ public static partial class Scenes
 		BoostController boostCtrl = info.AddComponent<BoostController>();
 		boostCtrl.titleLabel = Text("BoostTitle", info.transform, 0f, 0.9f, 0f, string.Empty);
 		boostCtrl.descriptionLabel = Text("BoostDescription", info.transform, 0f, -0.4f, 0f, string.Empty);
-		BoostMessagesScript messages = Obj("BoostMessages", menu.transform, 0f, -1.2f).AddComponent<BoostMessagesScript>();
-		messages.labels = new TextMesh[] { Text("BoostMessage", messages.transform, 0f, 0f, 0f, LanguageScript.StringType.BoostMessages, 1) };
+		// the message cycle runs on an object of its own that stays active, so that its last round still arrives after
+		// End when the menu has gone; its label is on the menu
+		BoostMessagesScript messages = Obj("BoostMessages", scene, 0f, 0f).AddComponent<BoostMessagesScript>();
+		messages.labels = new TextMesh[] { Text("BoostMessage", menu.transform, 0f, -1.2f, 0f, LanguageScript.StringType.BoostMessages, 1) };
 		boostCtrl.messages = messages;
 
 		Button("BoostMissionsButton", menu.transform, 0f, -3.4f, 19, app, "missions", 3f, 1.2f);
@@ -560,7 +562,7 @@ public static partial class Scenes
 		table.boostCounters = new aSpritePack[6];
 		for (int i = 0; i < 6; i++) {
 			float x = i < 3 ? -4.6f + i * 0.9f : 2.8f + (i - 3) * 0.9f;
-			aButton2 boostSlot = Button("BoostButton" + (i + 1), hud.transform, x, -6.2f, 10, table, "boost slot", 0.8f, 0.8f, -1f);
+			aButton2 boostSlot = Button("BoostButton" + (i + 1), hud.transform, x, -6.2f, 10 + i, table, "boost slot", 0.8f, 0.8f, -1f);
 			table.boostCounters[i] = Pack<aSpritePack>("BoostCounter" + (i + 1), boostSlot.transform, 0f, 0f, -0.05f, Arts("boost", 10, 0.6f, 0.6f));
 		}
 

@@ -76,6 +76,14 @@ namespace Game.Tests
 			foreach (int cell in cells)
 				if (game.phase == GameSession.Phase.PlaceOrb)
 					Do("down OrbSlot", "up " + At(TableScript.GetOrbPos(cell / 8, cell % 8)), "wait 0.5");
+			Slide();
+			SkipInfo();
+		}
+
+		/// <summary>A square slid into a gap.</summary>
+		static void Slide()
+		{
+			GameSession game = Game;
 			int[] dl = { 0, 0, 1, -1 }, dc = { 1, -1, 0, 0 };
 			for (int i = 0; i < 64 && game.phase == GameSession.Phase.SlideSquare && !game.IsOver; i++) {
 				int l = i / 16, c = i / 4 % 4, l2 = l + dl[i % 4], c2 = c + dc[i % 4];
@@ -83,7 +91,6 @@ namespace Game.Tests
 				Vector3 from = TableScript.GetSquarePos(l, c), to = TableScript.GetSquarePos(l2, c2);
 				Do("down " + At(from), "move " + At((from + to) / 2f), "up " + At(to), "wait 1");
 			}
-			SkipInfo();
 		}
 
 		static void PlayGame()
@@ -172,6 +179,35 @@ namespace Game.Tests
 			Assert.False(Shows("BoostCounter1"));
 			Do("down OrbSlot", place, "wait 0.5", "tap BoostButton1", "wait 2");
 			Assert.Equal(GameSession.Phase.SlideSquare, Game.phase);
+		}
+
+		[Fact]
+		public void TheUnscrewAndDefuseSlotsFreeTheBallTappedNext()
+		{
+			// the third day in a row unlocks Unscrew and Bomb Defuse, the first and third boosts
+			PlayedYesterdayOnTheThirdDayInARow();
+			ToMainMenu();
+			Do("tap BoostsButton", "wait 3", "tap Boost1", "wait 1", "tap Boost3", "wait 1");
+			// the boost menu's messages stop when it is left: nothing is sent to it once it has gone
+			string printed = Printed(() => {
+				StartGame("BoostPlayButton");
+				foreach (OrbFeature feature in new[] { OrbFeature.Screw, OrbFeature.Bomb }) {
+					// the next ball carries a screw, then a bomb, as one in twenty do; it goes where it makes no row
+					SkipInfo();
+					Game.currentOrb.Set(OrbType.Black, feature);
+					int cell = Enumerable.Range(0, 64).Where(i => Game.GetOrb(i / 8, i % 8) != null && Game.GetOrb(i / 8, i % 8).IsEmpty)
+						.OrderBy(i => Run(Game, i / 8, i % 8, OrbType.Black)).First();
+					string ball = At(TableScript.GetOrbPos(cell / 8, cell % 8));
+					Do("down OrbSlot", "up " + ball, "wait 0.5");
+					SkipInfo();
+					Do("tap BoostButton" + (feature == OrbFeature.Screw ? 1 : 2), "wait 1", "tap " + ball, "wait 1");
+					Assert.False(Game.GetOrb(cell / 8, cell % 8).IsScrewed || Game.GetOrb(cell / 8, cell % 8).HasBomb);
+					Slide();
+				}
+			});
+			Assert.Contains("BoostMessageScript.End()", printed);
+			Assert.DoesNotContain("has no receiver", printed);
+			Assert.False(Shows("BoostCounter"));
 		}
 
 		[Fact]
