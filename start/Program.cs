@@ -46,10 +46,16 @@ public static class Program
 				Host.Frame();
 				break;
 			case "ad":
-				// the ad service's own full-screen ad (or banner): "ad close" or "ad tap"
-				if (words.Length > 1 && words[1] == "tap") RevMob.TapAd();
-				else RevMob.CloseAd();
-				Host.Frame();
+				// the ad service's own full-screen ad (or banner): "ad close" or "ad tap"; its failures: "ad offline"
+				// (before the first wait: the session does not start) and "ad none" (each ad asked for fails)
+				string what = words.Length > 1 ? words[1] : "close";
+				if (what == "offline") RevMob.Online = false;
+				else if (what == "none") RevMob.HasAds = false;
+				else {
+					if (what == "tap") RevMob.TapAd();
+					else RevMob.CloseAd();
+					Host.Frame();
+				}
 				break;
 			case "tap":
 				Vector2 at = Point(words);
