@@ -4,10 +4,11 @@
 // set no easetype), and when done sends "oncomplete" to "oncompletetarget" (default: the tweened object) with
 // "oncompleteparams", by SendMessage. Hash keys are case-insensitive; int and double values count as floats.
 // When a tween starts (in Start, before any Update of that frame, or after its delay), it replaces a running tween
-// of the same kind (move to, move by, scale to, ...) on that object. Positions are world positions unless "islocal" (or iTween.Defaults.isLocal) says local. FadeTo acts on
-// the object and its children; the alpha is that of a SpriteRenderer's colour, else of the renderer's material
-// (a TextMesh's text included). The *Update calls move a step toward the target each time they are called:
-// the share Time.deltaTime / time of what is left, all of it when time is 0.
+// of the same kind (move to, move by, scale to, ...) on that object. Positions are world positions unless
+// "islocal" (or iTween.Defaults.isLocal) says local. FadeTo acts on the object and its children; the alpha is
+// that of a SpriteRenderer's colour, else of the renderer's material (a TextMesh's text included). The *Update
+// calls move a step toward the target each time they are called: the share Time.deltaTime / time of what is
+// left, all of it when time is 0.
 using System;
 using System.Collections;
 using UnityEngine;
