@@ -981,6 +981,8 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		AccSession.SetUser(aFacebookController.Id,	aFacebookController.Name);
 		aFacebookController.main.LoadFriends();
 		aFriendsController.main.SetUser(AccSession.UserId, AccSession.UserName, AccSession.CurrentStatus.score, AccSession.CurrentStatus.Levels, true);
+		this.mainScrollList.Refresh();
+		this.endScrollList.Refresh();
 	}
 	
 	public void DidLogout()

@@ -270,7 +270,9 @@ namespace Game.Tests
 		{
 			GameServer.UpdateUserInfo("fb1002", "Anna Friend", "1", "0", 700, 0, "{2014,1,1,0}", "{}");
 			ToMainMenu();
-			Do("tap OptionsButton", "wait 3", "tap FacebookButton", "wait 1");
+			Do("tap MainFriendsTab", "wait 2", "tap MainFacebookLoginButton", "wait 1");
+			Assert.True(Shows("EntryName \"1. Anna Friend\""));
+			Assert.False(Shows("MainFacebookLogin "));
 			Restart();
 			ToMainMenu();
 			Do("tap MainFriendsTab", "wait 2");
