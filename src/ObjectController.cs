@@ -81,6 +81,7 @@ public class ObjectAction
 	}
 	public float OriginalValue {
 		get { return this.originalValue; }
+		set { this.originalValue = value; }
 	}
 	bool shouldSave = true;
 	public bool ShouldSave {get {return shouldSave;}set {shouldSave = value;}}
@@ -172,6 +173,9 @@ public class ObjectAction
 	{
 		toValue = action.toValue;
 		time = action.time;
+		if (action.callbackMethod != null) {
+			SetCallback(action.callbackTarget, action.callbackMethod, action.callbackParam);
+		}
 
 		UpdateSpeed();
 	}
@@ -389,6 +393,7 @@ public class ObjectController : MonoBehaviour
 			// FadeBack goes to the first saved alpha, or to 1 if the target has no earlier fade.
 			action.Set(action.OriginalValue, time);
 		} else {
+			action.OriginalValue = 1f;
 			action.Set(1f, time);
 		}
 	}

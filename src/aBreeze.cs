@@ -165,8 +165,8 @@ public class aBreeze
 	}
 
 	/// <summary>
-	/// A breeze with a parent goes to attachedOnes, and UpdateDetached never walks that list. Run()
-	/// adds straight to the list without AddDetached, so theWinds is not flagged as running here.
+	/// A breeze with a parent goes to attachedOnes, and UpdateDetached never walks that list. A
+	/// detached one goes through AddDetached, so theWinds runs it.
 	/// </summary>
 	protected void Run()
 	{
@@ -176,7 +176,7 @@ public class aBreeze
 		}
 		else 
 		{
-			detachedOnes.Add(this);
+			AddDetached(this);
 		}
 		ResetUpdateMethod();
 	}
@@ -201,18 +201,19 @@ public class aBreeze
 		{ 
 			finishCallback.Call();
 		}
+		if(parent != null) {attachedOnes.Remove(this);} else {RemoveDetached(this);}
 	}
 
 	protected virtual void PauseUpdate() { }
 
 	/// <summary>
-	/// When delay reaches zero it is clamped to 0 and Begin fires. Example: delay 0.5 at 60 fps
-	/// runs Begin on about the 30th frame.
+	/// When delay reaches zero it is clamped to 0, the running step is picked and Begin fires.
+	/// Example: delay 0.5 at 60 fps runs Begin on about the 30th frame.
 	/// </summary>
 	protected virtual void DelayUpdate()
 	{
 		delay -= Time.deltaTime;
-		if(delay <= 0) {delay = 0; Begin();}
+		if(delay <= 0) {delay = 0; ResetUpdateMethod(); Begin();}
 	}
 
 	/// <summary>
@@ -264,12 +265,12 @@ public class aBreeze
 	}
 
 	/// <summary>
-	/// Called every frame by theWinds. An Update that adds to or removes from detachedOnes during
-	/// this loop makes the foreach throw.
+	/// Called every frame by theWinds. It walks a copy, so an Update that adds to or removes from
+	/// detachedOnes during this loop does not make the foreach throw.
 	/// </summary>
 	public static void UpdateDetached()
 	{
-		foreach(aBreeze b in detachedOnes)
+		foreach(aBreeze b in detachedOnes.ToArray())
 		{
 			b.Update();
 		}

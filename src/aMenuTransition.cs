@@ -30,7 +30,7 @@ public class aMenuTransition : MonoBehaviour {
 		case TransitionType.Fade:
 			// The value is snapped the same way, so a fade always starts from fromValue.
 			iTween.FadeUpdate(gameObject, transition.fromValue, 0);
-			iTween.FadeTo(gameObject, iTween.Hash("time", transition.duration, "delay", transition.delay, "position", transition.toValue));
+			iTween.FadeTo(gameObject, iTween.Hash("time", transition.duration, "delay", transition.delay, "alpha", transition.toValue));
 			break;
 		}
 	}

@@ -40,15 +40,15 @@ public class aScroll : aMenuElement
 	}
 
 	/// <summary>
-	/// Inertia only acts on y: each frame it is multiplied by scrollDeceleration and set to zero
-	/// below decelerationBumper. Example: 0.95 per frame halves it in about 14 frames.
+	/// Inertia runs while its y part lasts: each frame it is multiplied by scrollDeceleration, and
+	/// it stops when y falls below decelerationBumper. Example: 0.95 per frame halves it in about 14 frames.
 	/// </summary>
 	protected virtual void Update()
 	{
 		if(isScrolling) {return;}
 		if(acceleration.y != 0)
 		{
-			acceleration.y *= scrollDeceleration;
+			acceleration *= scrollDeceleration;
 
 			if(Mathf.Abs(acceleration.y) < decelerationBumper)
 			{

@@ -59,7 +59,8 @@ public class aSession
 	{
 		string[] expr = serialization.Split('>');
 		
-		prevSession = new aSession(expr.Length > 0 ? expr[0] : "0");
+		// "0", or a text with no '>', holds no earlier session.
+		prevSession = expr.Length > 1 && expr[0] != "0" ? new aSession(expr[0]) : null;
 		
 		return false;
 	}
@@ -95,6 +96,7 @@ public class aSession
 		string serialized = PlayerPrefs.GetString(keySessionId + cs);
 		
 		Debug.Log("session: " + serialized);
+		currentSession = new aSession(serialized);
 	}
 	
 	public static void SaveCurrentSession()

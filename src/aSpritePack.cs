@@ -37,7 +37,7 @@ public class aSpritePack : MonoBehaviour
 			RemoveSprite();
 			return 1;  // Removed sprite
 		}
-		if(sprites == null) {return 2;} // Can't set a sprite if there isn't one
+		if(sprites == null || sprites.Length == 0) {return 2;} // Can't set a sprite if there isn't one
 		if(index >= sprites.Length) {spriteIndex = index%sprites.Length;  painter.sprite = sprites[spriteIndex];return 2;} // Sprite index must be clipped
 		spriteIndex = index;
 		painter.sprite = sprites[spriteIndex];

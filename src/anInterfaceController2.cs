@@ -60,7 +60,7 @@ public class anInterfaceController : aRoot<anInterfaceController>
 	private bool DidRelease()
 	{
 		return Input.touchCount > 0 &&
-			Input.touches[0].phase == TouchPhase.Ended;
+			(Input.touches[0].phase == TouchPhase.Ended || Input.touches[0].phase == TouchPhase.Canceled);
 	}
 
 	private Vector3 GetPosition()

@@ -29,6 +29,44 @@ namespace Game.Tests
 			string[] fields = new aSession().Serialize().Split('>')[1].Split(';');
 			Assert.Equal(6, fields.Length);
 			Assert.Equal(new int[10], Parse.IntArray(fields[5], 10));
+			Assert.StartsWith("0>", new aSession("0>1;2;3").Serialize());	// "0": no earlier session
+			Assert.NotNull(aSession.current);
+		}
+
+		class Calls : MonoBehaviour
+		{
+			public int count;
+			void Called() { count++; }
+		}
+
+		[Fact]
+		public void TimedCallbacksAndFadesRunOnceAndKeepTheirCallback()
+		{
+			int called = 0;
+			aBreeze.Callback(0.5f, () => called++);
+			Host.Run(2f);
+			Assert.Equal(1, called);
+
+			ObjectController objects = new GameObject("objects").AddComponent<ObjectController>();
+			GameObject target = new GameObject("target");
+			target.AddComponent<SpriteRenderer>();
+			Calls calls = target.AddComponent<Calls>();
+			objects.Fade(target, 0f, 0.1f);
+			Host.Run(0.5f);
+			objects.Fade(target, 0.5f, 0.1f, 0.1f, target, "Called");	// a delayed fade on the saved one
+			Host.Run(0.5f);
+			Assert.Equal(1, calls.count);
+
+			GameObject other = new GameObject("other");
+			other.AddComponent<SpriteRenderer>();
+			Color c = other.renderer.material.color;
+			c.a = 0.2f;
+			other.renderer.material.color = c;
+			objects.FadeBack(other, 0.1f);
+			Host.Run(0.5f);
+			objects.FadeBack(other, 0.1f);
+			Host.Run(0.5f);
+			Assert.Equal(1f, other.renderer.material.color.a, 3);
 		}
 
 		[Fact]

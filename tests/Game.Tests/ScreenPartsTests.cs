@@ -24,6 +24,23 @@ namespace Game.Tests
 			Assert.Equal("Weiter", text.text);
 		}
 
+		[Fact]
+		public void AFadingMenuReachesItsAlphaAndAnEmptySpritePackShowsNothing()
+		{
+			GameObject menu = new GameObject("menu");
+			SpriteRenderer sprite = menu.AddComponent<SpriteRenderer>();
+			aMenuTransition transition = menu.AddComponent<aMenuTransition>();
+			transition.inTransition = new calvovo.aTransition { type = calvovo.TransitionType.Fade, duration = 0.2f, fromValue = 0f, toValue = 0.6f };
+			transition.Show();
+			Host.Run(0.5f);
+			Assert.Equal(0.6f, sprite.color.a, 3);
+
+			aSpritePack pack = menu.AddComponent<aSpritePack>();
+			pack.sprites = new Sprite[0];
+			pack.Index = 3;
+			Assert.Null(sprite.sprite);
+		}
+
 		/// <summary>The AppScene that the start builds, with boosts 0 to days unlocked.</summary>
 		static IsButtonDelegate BoostMenu(int days)
 		{
