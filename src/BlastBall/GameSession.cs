@@ -203,7 +203,7 @@ public class GameSession : IAppEventHandler {
 
         multiplier      = 1;
         // MaxMultiplier is static, so it is set again on every reset to match the current boosts.
-        if (HasBoost(7)) {
+        if (HasBoost(9)) {
             MaxMultiplier = 6;
         } else {
             MaxMultiplier = 5;
@@ -820,8 +820,8 @@ public class GameSession : IAppEventHandler {
 		    multiplier = 1;
 		    increased = false;
 		} else if ( multiplier > MaxMultiplier ) {
-            multiplier = MaxMultiplier;
             actualModifier -= multiplier - MaxMultiplier;
+            multiplier = MaxMultiplier;
         }
 		
 		// Reach missions are checked on every change, including decreases.

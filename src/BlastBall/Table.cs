@@ -332,7 +332,7 @@ namespace BlastBall
 						}
 						else {
 							squareMoves[atMove] = new SquareMove(id, direction, newDistance+i-1, true);
-							return newDistance;
+							return newDistance+i-1;
 						}
 					}
 				}
@@ -651,6 +651,7 @@ namespace BlastBall
 			do {
 				tempScore = 0;
 				int tempCoins = 0;
+				int combosBefore = combos;
 				for (int i = 0; i < Lines*2; i++) {
 					// Horizontal
 					rowScore = SearchLine(game, i, 0, 0, 1, Lines*2, registerEvents, makeSpecials, totalDelay, ref newDelay, ref tempCoins, ref uberBlastsLeftAfter);
@@ -684,7 +685,7 @@ namespace BlastBall
 				for (int i = -(Lines-1); i < Columns; i++) {
 					if (i < 0) {
 						// Diagonal right
-						rowScore = SearchLine(game, 0-i, 0, 1, 1, Columns*2+i, registerEvents, makeSpecials, totalDelay, ref totalDelay, ref tempCoins, ref uberBlastsLeftAfter);
+						rowScore = SearchLine(game, 0-i, 0, 1, 1, Columns*2+i, registerEvents, makeSpecials, totalDelay, ref newDelay, ref tempCoins, ref uberBlastsLeftAfter);
 						if (rowScore > 0) {
 							if (game == null) {
 								return 1000;
@@ -697,7 +698,7 @@ namespace BlastBall
 						}
 					}
 					else {
-						rowScore = SearchLine(game, 0, 0+i, 1, 1, Lines*2-i, registerEvents, makeSpecials, totalDelay, ref totalDelay, ref tempCoins, ref uberBlastsLeftAfter);
+						rowScore = SearchLine(game, 0, 0+i, 1, 1, Lines*2-i, registerEvents, makeSpecials, totalDelay, ref newDelay, ref tempCoins, ref uberBlastsLeftAfter);
 						if (rowScore > 0) {
 							if (game == null) {
 								return 1000;
@@ -715,7 +716,7 @@ namespace BlastBall
 				for (int i = Columns; i < Columns+Lines*2-1; i++) {
 					if (i < Columns*2) {
 						// Diagonal left
-						rowScore = SearchLine(game, 0, 0+i, 1, -1, i+1, registerEvents, makeSpecials, totalDelay, ref totalDelay, ref tempCoins, ref uberBlastsLeftAfter);
+						rowScore = SearchLine(game, 0, 0+i, 1, -1, i+1, registerEvents, makeSpecials, totalDelay, ref newDelay, ref tempCoins, ref uberBlastsLeftAfter);
 						if (rowScore > 0) {
 							if (game == null) {
 								return 1000;
@@ -728,7 +729,7 @@ namespace BlastBall
 						}
 					}
 					else {
-						rowScore = SearchLine(game, 0+i-(Columns*2-1), Columns*2-1, 1, -1, Lines*2-(i-(Columns*2-1)), registerEvents, makeSpecials, totalDelay, ref totalDelay, ref tempCoins, ref uberBlastsLeftAfter);
+						rowScore = SearchLine(game, 0+i-(Columns*2-1), Columns*2-1, 1, -1, Lines*2-(i-(Columns*2-1)), registerEvents, makeSpecials, totalDelay, ref newDelay, ref tempCoins, ref uberBlastsLeftAfter);
 						if (rowScore > 0) {
 							if (game == null) {
 								return 1000;
@@ -752,7 +753,7 @@ namespace BlastBall
 				te.Info = game.Score;
 				te.Modifier = tempScore*combos;
 				AppEvent.Handler.AddEvent(te);
-				int rows = AccSession.CurrentStatus.rows += combos;
+				int rows = AccSession.CurrentStatus.rows += combos - combosBefore;
 				GameCenterController.Default.DidCompleteAchievement(GameCenterController.AchievementType.Blast50Rows, rows >= 50 ? 100d : rows*2d);
 				GameCenterController.Default.DidCompleteAchievement(GameCenterController.AchievementType.Blast500Rows, rows >= 500 ? 100d : rows/5d);
 				GameCenterController.Default.DidCompleteAchievement(GameCenterController.AchievementType.Blast1kRows, rows >= 1000 ? 100d : rows/10d);

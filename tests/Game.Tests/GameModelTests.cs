@@ -208,10 +208,27 @@ namespace Game.Tests
 			table.MoveSquare(move.Opposite(), false);
 			Assert.Equal(top, table.squareId[0, 1]);
 
+			// A gap, a square, a gap: the pusher goes two, the square it meets one.
+			table = new Table();
+			table.PlaceSquare(table.squareId[1, 1], 3, 0);
+			Assert.Equal(2, table.CanPush(table.squareId[0, 1], Direction.Down, 3, 0));
+
 			table = new Table();
 			table.SetMarble(new Position(2, 2), OrbType.Black, OrbFeature.Screw);
 			Assert.Equal(0, table.CanPush(table.squareId[0, 1], Direction.Down, 1, 0));
 			Assert.Equal(Square.State.ScrewBlocked, table.GetSquare(new Position(1, 1)).GetState());
+		}
+
+		[Fact]
+		public void TheMultiplierStopsAtFiveOrAtSixWithTheSixTimesBoost()
+		{
+			var game = NewGame(new Missions());
+			game.Reset(GameMode.Go, new int[] { 7, -2, -2, -2, -2, -2 }, new Missions());	// the Multiplier Maximizer
+			game.UpdateMultiplier(6);
+			Assert.Equal(5, game.Multiplier);
+			game.Reset(GameMode.Go, new int[] { 9, -2, -2, -2, -2, -2 }, new Missions());	// the 6x Multiplier
+			game.UpdateMultiplier(6);
+			Assert.Equal(6, game.Multiplier);
 		}
 
 		[Fact]
