@@ -29,7 +29,7 @@ public class CounterIconScript : MonoBehaviour {
 	}
 	/// <summary>
 	/// Returns -1 when unchanged. Surplus icons are removed from the front of the list, then all
-	/// icons are recentred and reset to sprite 0.
+	/// icons are recentred and reset to sprite 0, and the level goes back to 0 with them.
 	/// </summary>
 	public int SetCount(int count)
 	{
@@ -67,6 +67,7 @@ public class CounterIconScript : MonoBehaviour {
 			Debug.Log(icons[i].name);
 			Debug.Log(icons[i].transform.localPosition);
 		}
+		level = 0;
 		return 0;
 	}
 	

@@ -61,6 +61,7 @@ public class DefuseChatScript : MonoBehaviour {
 	void ShowCancelButton()
 	{
 		cancelButton.gameObject.SetActive(true);
+		cancelButton.Deactivate();
 		iTween.FadeUpdate(cancelButton.gameObject, 0, 0);
 		iTween.FadeTo(cancelButton.gameObject, 1, 1.0f);
 		

@@ -642,8 +642,8 @@ public class LanguageScript {
 		}
 	}
 	/// <summary>
-	/// These lists are static and only ever grow, since nothing in this class removes an entry.
-	/// Each one lives for as long as the program runs.
+	/// These lists are static and hold each listener once; a destroyed one is dropped at the next
+	/// language change.
 	/// </summary>
 	static System.Collections.Generic.List<aLanguageLabel> registeredLabels = new System.Collections.Generic.List<aLanguageLabel>();
 	static System.Collections.Generic.List<aLanguageButton> registeredButtons = new System.Collections.Generic.List<aLanguageButton>();
@@ -675,12 +675,11 @@ public class LanguageScript {
 	
 	/// <summary>
 	/// This looks up the text for the current language and, when a label is supplied, registers it
-	/// so it is told about later language changes. Registration happens on every call, so a label
-	/// that fetches text more than once is added more than once and is notified that many times. An
+	/// so it is told about later language changes, once however often it fetches text. An
 	/// index at or past the end of the row returns an empty string, but a negative index throws.
 	/// </summary>
 	public static string GetText(aLanguageLabel label, StringType type, int index) {
-		if (label != null) {
+		if (label != null && !registeredLabels.Contains(label)) {
 			registeredLabels.Add(label);
 		}
 		// The length is checked per language because rows of the same table may differ in length.
@@ -720,15 +719,14 @@ public class LanguageScript {
 	}
 	
 	/// <summary>
-	/// Unlike labels, buttons register explicitly here, and registering one twice means it is
-	/// notified twice.
+	/// Unlike labels, buttons register explicitly here; one registered twice is still notified once.
 	/// </summary>
 	public static void RegisterButton(aLanguageButton button) {
-		registeredButtons.Add(button);
+		if (!registeredButtons.Contains(button)) registeredButtons.Add(button);
 	}
 	
 	public static void RegisterTexture(aLanguageTexture texture) {
-		registeredTextures.Add(texture);
+		if (!registeredTextures.Contains(texture)) registeredTextures.Add(texture);
 	}
 	
 	/// <summary>
@@ -737,6 +735,9 @@ public class LanguageScript {
 	/// would throw, so callbacks must not call GetText with a label or any of the Register methods.
 	/// </summary>
 	static void UpdateLabels() {
+		registeredLabels.RemoveAll(label => label == null);
+		registeredButtons.RemoveAll(button => button == null);
+		registeredTextures.RemoveAll(texture => texture == null);
 		foreach (aLanguageLabel label in registeredLabels) {
 			label.DidUpdateLanguage();
 		}

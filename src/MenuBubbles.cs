@@ -48,11 +48,10 @@ public class MenuBubbles : MonoBehaviour
 	{
 		for(int i = 0; i < effectsCount; i++)
 		{
-			// Distance is measured in local space but x and y below use world position, so the
-			// step matches the target only while the parent sits at the origin unscaled.
+			// Distance and step are both in the parent's local space, where the targets are.
 			float distanceTraveled = Vector3.Distance(menuBubbles[i].localPosition, destination[i]);
-			float x = (destination[i].x - menuBubbles[i].position.x);
-			float y = (destination[i].y - menuBubbles[i].position.y);
+			float x = (destination[i].x - menuBubbles[i].localPosition.x);
+			float y = (destination[i].y - menuBubbles[i].localPosition.y);
 			// The step is skipped when near the target, which keeps the division by distance away
 			// from zero.
 			if(distanceTraveled >= destinationLimit)

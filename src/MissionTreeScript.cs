@@ -22,8 +22,8 @@ public class MissionTreeScript : MonoBehaviour {
 					orbs[i].gameObject.SetActive(i < c);
 		}
 
-		// level+1 marks a big orb as full at the level before it wraps: level 17 already counts 1.
-		c = (level+1) / 18;
+		// A big orb is full once its 18 small orbs are: level 17 counts none, level 18 one.
+		c = level / 18;
 
 		for (int i = 0; i < 5; i++) {
 					bigOrbs[i].gameObject.SetActive(i < c);
@@ -86,7 +86,7 @@ public class MissionTreeScript : MonoBehaviour {
 	public void ShowExplosion() {
 		Debug.Log("ShowExplosion()");
 
-		SoundController.Default.PlayClip(orbShow, 1f);
+		SoundController.Default.PlayClip(orbExplosion, 1f);
 
 		// hide
 		foreach (Transform orb in orbs) {

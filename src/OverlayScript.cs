@@ -126,13 +126,16 @@ public class OverlayScript : MonoBehaviour, IsButtonDelegate {
     }
 
     /// <summary>
-    /// The callback is broadcast down the target's hierarchy, not only to the target itself.
+    /// The callback is broadcast down the target's hierarchy, not only to the target itself. It
+    /// is cleared first, so it fires once, for the transition it was given with.
     /// </summary>
     void DidFinishTransition() {
         modifier = 0;
         currentTransition = 0;
-        if (callbackTarget != null && callbackMethod != null) {
-            callbackTarget.BroadcastMessage(callbackMethod);
+        GameObject target = callbackTarget;
+        callbackTarget = null;
+        if (target != null && callbackMethod != null) {
+            target.BroadcastMessage(callbackMethod);
         }
     }
     
@@ -224,6 +227,9 @@ public class OverlayScript : MonoBehaviour, IsButtonDelegate {
         if (showInfo[(int)style]) {
             iTween.FadeTo(infoText, 0, 0.5f);
         }
+        foreach (GameObject obj in imageTips) {
+            obj.SetActive(false);
+        }
         // Hide() passes no callback, so it relies on the delayed HideBubbles to start the shrink.
         style = OverlayStyle.None;
     }
@@ -256,6 +262,8 @@ public class OverlayScript : MonoBehaviour, IsButtonDelegate {
         if (LanguageScript.GetButtonText((int)style, 0) != null) {
             okButton.gameObject.SetActive(true);
             iTween.FadeUpdate(okButton.gameObject, 0, 0);
+        } else {
+            okButton.gameObject.SetActive(false);
         }
         if (LanguageScript.GetButtonText((int)style, 1) != null) {
             cancelButton.gameObject.SetActive(true);

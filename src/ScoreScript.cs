@@ -22,8 +22,13 @@ public class ScoreScript : MonoBehaviour {
 		scoreLabel = gameObject.GetComponent("TextMesh") as TextMesh;
 	}
 
+	/// <summary>
+	/// Stops a running count; the reset value is the new target.
+	/// </summary>
 	public void Reset(int score, bool showZero = true, string preText = "", string postText = "") {
 		this.score = score;
+		target = score;
+		time = 0;
 		this.preText = preText;
 		this.postText = postText;
 		if (showZero || score != 0) {

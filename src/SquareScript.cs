@@ -597,7 +597,7 @@ public class SquareScript : MonoBehaviour
 	
 	void ReturnFromUberShake()
 	{
-		iTween.MoveTo(gameObject, iTween.Hash("position", GetSquarePos(square.position.line, square.position.column), "time", 0.2f, "onComplete", "SettleAfterUberShake", "onCompleteTarget", gameObject));
+		iTween.MoveTo(gameObject, iTween.Hash("position", GetSquarePos(square.position.line, square.position.column), "islocal", true, "time", 0.2f, "onComplete", "SettleAfterUberShake", "onCompleteTarget", gameObject));
 	}
 	
 	void SettleAfterUberShake()

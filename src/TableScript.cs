@@ -2063,8 +2063,8 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 	private void CheckTutorial1Phase()
 	{
 		// Turns 0 to 3 follow a fixed script. After that, row milestones 5, 6 and 7 congratulate
-		// once each, and 7 or more ends the tutorial. A congrats step depends on whether an orb is
-		// being placed.
+		// once each, and past the congratulation on 7 (or past 7 rows) the tutorial ends. A
+		// congrats step depends on whether an orb is being placed.
 		if (game.Turns == 0 && game.phase == GameSession.Phase.PlaceOrb) {
 			CurrentTutorialPhase = TutorialPhase.PlaceFirstBall;
 		} else if (game.Turns == 0 && game.phase == GameSession.Phase.SlideSquare) {
@@ -2080,7 +2080,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		} else if (game.Turns == 3 && game.phase == GameSession.Phase.PlaceOrb) {
 			CurrentTutorialPhase = TutorialPhase.MoreRows;
 			turnsSinceLastRow = 0;
-		} else if (game.Rows >= 7) {
+		} else if (game.Rows > 7 || (game.Rows == 7 && thirdRow)) {
 			CurrentTutorialPhase = TutorialPhase.TriggerExplode;
 		} else if (game.Rows == 5 && !firstRow) {
 			CurrentTutorialPhase = (Phase == TablePhase.OrbPick) ?

@@ -3,10 +3,11 @@ using UnityEngine;
 public class TestScript : MonoBehaviour {
 
 	/// <summary>
-	/// Logs the time when Unity constructs the component, to compare with Awake and Start.
+	/// Logs when Unity constructs the component, before Awake and Start log their times; the engine
+	/// allows no time read in a constructor.
 	/// </summary>
 	public TestScript () {
-		Debug.Log("time test: " + Time.realtimeSinceStartup);
+		Debug.Log("time test");
 	}
 	
 	void Start () {

@@ -46,7 +46,7 @@ public class TimeBarScript : MonoBehaviour {
 			// bar.
 			if (value < 0 && timer != 0) {
 				SetTimer(0);
-			} else if (value != timer) {
+			} else if (value >= 0 && value != timer) {
 				SetTimer(value);
 			}
 		}

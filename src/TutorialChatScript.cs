@@ -2,8 +2,8 @@ using UnityEngine;
 using calvovo;
 
 /// <summary>
-/// Tutorial message that slides in from the left. Phases: 0 hidden, 1 sliding in, 2 shown, 4
-/// sliding out.
+/// Tutorial message that slides in from the left. Phases: 0 hidden, 1 sliding in, 2 shown, 3
+/// blinking, 4 sliding out.
 /// </summary>
 public class TutorialChatScript : MonoBehaviour {
 
@@ -75,6 +75,7 @@ public class TutorialChatScript : MonoBehaviour {
 			return;
 		}
 		currentType = newType;
+		phase = 3;
 		message.text = LanguageScript.GetText (LanguageScript.StringType.TutorialMessages, currentType);
 		if (currentType == 24 || currentType == 25 || currentType == 26) {
 			// Without the professor the text shifts one unit left.
@@ -106,6 +107,10 @@ public class TutorialChatScript : MonoBehaviour {
 
 	void BlinkOn2() {
 		message.gameObject.SetActive (true);
+		// A hide during the blinks has the last word.
+		if (phase != 3) {
+			return;
+		}
 		phase = 2;
 		// A type that arrived during the blink is shown now.
 		if (newType != currentType) {

@@ -63,8 +63,9 @@ public class TutorialInfoScript : MonoBehaviour {
 			return;
 		}
 		currentType = newType;
+		phase = 3;
 		message.text = LanguageScript.GetText (LanguageScript.StringType.TutorialMessages, currentType);
-		// Two blinks: off after 0.4 s for 0.2 s, twice, then back to phase 2.
+		// Two blinks (phase 3): off after 0.4 s for 0.2 s, twice, then back to phase 2.
 		ObjectController.Default.CallBack (gameObject, "BlinkOff1", 0.4f);
 	}
 
@@ -85,6 +86,10 @@ public class TutorialInfoScript : MonoBehaviour {
 
 	void BlinkOn2() {
 		message.gameObject.SetActive (true);
+		// A hide during the blinks has the last word.
+		if (phase != 3) {
+			return;
+		}
 		phase = 2;
 		// A type that arrived during the blink is shown now.
 		if (newType != currentType) {

@@ -75,6 +75,13 @@ namespace Game.Tests
 			return Program.Screen().Contains(text);
 		}
 
+		/// <summary>Counts the messages "Called" that it is sent.</summary>
+		public class Calls : MonoBehaviour
+		{
+			public int count;
+			void Called() { count++; }
+		}
+
 		/// <summary>What the action prints (the stand-ins print what they show).</summary>
 		public static string Printed(Action action)
 		{

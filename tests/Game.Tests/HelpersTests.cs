@@ -33,12 +33,6 @@ namespace Game.Tests
 			Assert.NotNull(aSession.current);
 		}
 
-		class Calls : MonoBehaviour
-		{
-			public int count;
-			void Called() { count++; }
-		}
-
 		[Fact]
 		public void TimedCallbacksAndFadesRunOnceAndKeepTheirCallback()
 		{
@@ -50,7 +44,7 @@ namespace Game.Tests
 			ObjectController objects = new GameObject("objects").AddComponent<ObjectController>();
 			GameObject target = new GameObject("target");
 			target.AddComponent<SpriteRenderer>();
-			Calls calls = target.AddComponent<Calls>();
+			Fresh.Calls calls = target.AddComponent<Fresh.Calls>();
 			objects.Fade(target, 0f, 0.1f);
 			Host.Run(0.5f);
 			objects.Fade(target, 0.5f, 0.1f, 0.1f, target, "Called");	// a delayed fade on the saved one

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -39,6 +40,64 @@ namespace Game.Tests
 			pack.sprites = new Sprite[0];
 			pack.Index = 3;
 			Assert.Null(sprite.sprite);
+		}
+
+		[Fact]
+		public void TheOverlayCallsBackOnceAndEachStyleShowsOnlyItsOwnTipAndButtons()
+		{
+			Fresh.ToMainMenu();
+			OverlayScript overlay = OverlayScript.Default;
+			Fresh.Calls calls = new GameObject("calls").AddComponent<Fresh.Calls>();
+			overlay.Show(OverlayStyle.QuitGame, -4.8f, calls.gameObject, "Called");
+			Host.Run(2f);
+			// half of the tips are pictures
+			for (int i = 0; i < 30 && !overlay.imageTips.Any(t => t.activeSelf); i++) {
+				overlay.Switch(OverlayStyle.TipMessage);
+				Host.Run(2f);
+			}
+			overlay.Switch(OverlayStyle.LanguageMessage);	// no ok button of the overlay's own
+			Host.Run(2f);
+			Assert.DoesNotContain(overlay.imageTips, t => t.activeSelf);
+			Assert.False(overlay.okButton.gameObject.activeSelf);
+			overlay.Hide();
+			Host.Run(2f);
+			Assert.Equal(1, calls.count);
+		}
+
+		[Fact]
+		public void CountersScoresTheMissionTreeAndTheTimeBarShowWhatTheyWereSet()
+		{
+			GameObject icon = new GameObject("icon");
+			icon.AddComponent<SpriteRenderer>();
+			icon.AddComponent<aSpritePack>().sprites = new[] { new Sprite(), new Sprite() };
+			CounterIconScript counter = new GameObject("counter").AddComponent<CounterIconScript>();
+			counter.icon = icon.GetComponent<aSpritePack>();
+			counter.Count = 2;
+			counter.Level = 2;
+			counter.Count = 3;
+			counter.Level = 2;
+			Assert.Equal(2, counter.GetComponentsInChildren<aSpritePack>().Count(i => i.Index == 1));
+
+			GameObject scoreGo = new GameObject("score");
+			TextMesh label = scoreGo.AddComponent<TextMesh>();
+			ScoreScript score = scoreGo.AddComponent<ScoreScript>();
+			score.Set(100, 1f);
+			Host.Run(0.2f);
+			score.Reset(0);	// during the count
+			Host.Run(1.5f);
+			Assert.Equal("0", label.text);
+			score.Set(100, 0.2f);	// the target before the reset
+			Host.Run(0.5f);
+			Assert.Equal("100", label.text);
+
+			Application.LoadLevel(Scenes.App);
+			Host.Frame();
+			OverlayScript.Default.missionTree.Init(17);
+			Assert.DoesNotContain(OverlayScript.Default.missionTree.bigOrbs, o => o.gameObject.activeSelf);
+			TimeBarScript bar = TableScript.Default.timerBar;
+			bar.Timer = 0f;
+			bar.Timer = -1f;
+			Assert.Equal(0f, bar.Timer);
 		}
 
 		/// <summary>The AppScene that the start builds, with boosts 0 to days unlocked.</summary>
