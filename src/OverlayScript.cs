@@ -341,9 +341,9 @@ public class OverlayScript : MonoBehaviour, IsButtonDelegate {
         }
         iTween.FadeTo(titleLabel.gameObject, 1, 0.5f);
         iTween.FadeTo(messageLabel.gameObject, 1, 0.5f);
-        int i2 = extra[(int)style];
-        if (i2 >= 0 && i2 < extraObjects.Length) {
-            GameObject obj = extraObjects[i2];
+        int extraIndex = extra[(int)style];
+        if (extraIndex >= 0 && extraIndex < extraObjects.Length) {
+            GameObject obj = extraObjects[extraIndex];
             iTween.FadeUpdate(obj, 0, 0);
             obj.SetActive(true);
             iTween.FadeTo(obj, 1, 0.5f);
@@ -392,10 +392,10 @@ public class OverlayScript : MonoBehaviour, IsButtonDelegate {
         // new overlay can register fresh callbacks without losing them.
         SetTapCallback(1, null, null);
         if (okCallbackTarget != null && okCallbackMethod != null) {
-            GameObject tmpTarget = okCallbackTarget;
-            string tmpMethod = okCallbackMethod;
+            GameObject target = okCallbackTarget;
+            string method = okCallbackMethod;
             SetTapCallback(0, null, null);
-            tmpTarget.SendMessage(tmpMethod);
+            target.SendMessage(method);
         } else {
             Hide();
         }
@@ -404,10 +404,10 @@ public class OverlayScript : MonoBehaviour, IsButtonDelegate {
         Debug.Log("OverlayScript.DidTapCancelButton() - cancelCallbackTarget: " + cancelCallbackTarget + ", cancelCallbackMethod: " + cancelCallbackMethod);
         SetTapCallback(0, null, null);
         if (cancelCallbackTarget != null && cancelCallbackMethod != null) {
-            GameObject tmpTarget = cancelCallbackTarget;
-            string tmpMethod = cancelCallbackMethod;
+            GameObject target = cancelCallbackTarget;
+            string method = cancelCallbackMethod;
             SetTapCallback(1, null, null);
-            tmpTarget.SendMessage(tmpMethod);
+            target.SendMessage(method);
         } else {
             Hide();
         }
