@@ -593,11 +593,7 @@ public class LanguageScript {
 		new string[]{"Löst einen\nSchrauben-Ball.", "Spezialbälle explodieren nach Spielende\nund werden zur Punktezahl addiert.", "Entschärft eine Bombe.", "Den letzten Schritt zurücknehmen.", "Das Spiel beginnt mit einem\nSpezialball jeder Farbe.", "Der Highscore wird\num 10% erhöht.", "Erhöht die Zahl\nder Bälle um 10.", "Eine Reihe mit 8 Bällen zu\nsprengen maximiert den Multiplikator.", "Nach zwei Zügen verringert\nsich der Multiplikator.", "Eine weitere Multiplikator-Stufe\nwird verfügbar."},
 		new string[]{"Te permite destornillar\nuna bola atornillada.", "Las bolas especiales explotarán al\nfinal de la partida y sus puntos se\nagregarán a tu puntuación final.", "Te permite desactivar una bomba.", "Deshacer tu último movimiento.", "Tu partida empieza con una\nbola especial de cada color.", "Obtienes una puntuación\n10% más alta", "Aumenta por 10 la\ncantidad de bolas.", "Hacer explotar una fila con 8 bolas\nmaximiza tu multiplicador.", "El multiplicador bajará de\nnivel después de dos turnos.", "Un nivel más del multiplicador\nestará disponible."},
 	};
-	/// <summary>
-	/// The field name is spelled with three s's. stringList refers to it by this name, so renaming
-	/// it means updating that reference too.
-	/// </summary>
-	static readonly string[][] boostMesssages = {
+	static readonly string[][] boostMessages = {
 		new string[]{"Boosts", "You unlock a new boost\nevery consecutive day you play.", "You can use 6 boosts at most.\nDeselect one first.", "Select a boost to\nsee its description."},
 		new string[]{"Boosts", "Je speelt elke dag\neen nieuwe Boost vrij.", "Je kan maar 6 Boosts selecteren.\nDe-selecteer eerst een andere.", "Selecteer een power-up\nom de beschrijving te zien."},
 		new string[]{"Booster", "Wenn Sie jeden Tag spielen, wird jeden\ntag ein neuer Booster freigeschaltet.", "Es können höchstens 6 Booster\n eingesetzt werden. Bitte einen abwählen.", "Dies sind deine Power-Ups.\nTippe, um die\nBeschreibung zu sehen."},
@@ -668,7 +664,7 @@ public class LanguageScript {
 		helpText3,
 		boostTitles,
 		boostDescriptions,
-		boostMesssages,
+		boostMessages,
 		missionMessages,
 		systemMessages
 	};
@@ -697,11 +693,11 @@ public class LanguageScript {
 	}
 
 	/// <summary>
-	/// index is the overlay row and index2 is the button slot, which is 0 or 1. The method returns
+	/// index is the overlay row and slot is the button slot, which is 0 or 1. The method returns
 	/// null when that slot is -1, so callers must treat null as "hide this button".
 	/// </summary>
-	public static string GetButtonText(int index, int index2) {
-		var buttonIndex = overlayButtons[index, index2];
+	public static string GetButtonText(int index, int slot) {
+		var buttonIndex = overlayButtons[index, slot];
 		if (buttonIndex >= 0)
 			return GetText(null, StringType.ButtonLabels, buttonIndex);
 		else
