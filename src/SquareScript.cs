@@ -145,7 +145,7 @@ public class SquareScript : MonoBehaviour
 	public int GetPosition()
 	{
 		// Flat board index for a 4-column grid; line 2, column 3 gives 11.
-		return square.position.line * 4 + square.position.column;
+		return square.position.line * BlastBall.Table.Columns + square.position.column;
 	}
 	
 	Vector3 TopLeftSquare
@@ -168,23 +168,23 @@ public class SquareScript : MonoBehaviour
 	/// </summary>
 	public void Move(BlastBall.Direction direction, int distance, float pushDistance)
 	{
-		if (direction.GetValue() == 0)
+		if (direction.IsSameAs(BlastBall.Direction.None))
 		{
 			transform.localPosition = TopLeftSquare + new Vector3(square.position.column * TableScript.SquareSize, -square.position.line * TableScript.SquareSize, 0.0f);
 		}
-		else if (direction.GetValue() == 1)
+		else if (direction.IsSameAs(BlastBall.Direction.Up))
 		{
 			transform.localPosition = TopLeftSquare + new Vector3(square.position.column * TableScript.SquareSize, (-square.position.line + distance) * TableScript.SquareSize + pushDistance, 0.0f);
 		}
-		else if (direction.GetValue() == 3)
+		else if (direction.IsSameAs(BlastBall.Direction.Down))
 		{
 			transform.localPosition = TopLeftSquare + new Vector3(square.position.column * TableScript.SquareSize, (-square.position.line - distance) * TableScript.SquareSize + pushDistance, 0.0f);
 		}
-		else if (direction.GetValue() == 4)
+		else if (direction.IsSameAs(BlastBall.Direction.Left))
 		{
 			transform.localPosition = TopLeftSquare + new Vector3((square.position.column - distance) * TableScript.SquareSize + pushDistance, -square.position.line * TableScript.SquareSize, 0.0f);
 		}
-		else if (direction.GetValue() == 2)
+		else if (direction.IsSameAs(BlastBall.Direction.Right))
 		{
 			transform.localPosition = TopLeftSquare + new Vector3((square.position.column + distance) * TableScript.SquareSize + pushDistance, -square.position.line * TableScript.SquareSize, 0.0f);
 		}
@@ -486,7 +486,7 @@ public class SquareScript : MonoBehaviour
 				// Index on a 4x4 board of squares seen as an 8x8 orb grid: row (line*2 + i/2)
 				// times 8, plus column*2 + i%2. For example line 1, column 2, i = 3 gives 3*8 + 5
 				// = 29.
-				return ((square.position.line * 2 + i / 2) * 4 * 2) + square.position.column * 2 + i % 2;
+				return ((square.position.line * 2 + i / 2) * BlastBall.Table.Columns * 2) + square.position.column * 2 + i % 2;
 			}
 		}
 		// Returns -1 when the tap is outside every orb's radius.
@@ -534,18 +534,18 @@ public class SquareScript : MonoBehaviour
 		
 		// These direction codes turn the marker differently from the Direction values used in
 		// Update.
-		if (dir == 2)
+		if (dir == BlastBall.Direction.Right.GetValue())
 		{
 			squareBlock.transform.Rotate(Vector3.back, 180.0f);
 		}
-		else if (dir == 1)
+		else if (dir == BlastBall.Direction.Up.GetValue())
 		{
 			squareBlock.transform.Rotate(Vector3.back, -90.0f);
 		}
-		else if (dir == 4)
+		else if (dir == BlastBall.Direction.Left.GetValue())
 		{
 		}
-		else if (dir == 3)
+		else if (dir == BlastBall.Direction.Down.GetValue())
 		{
 			squareBlock.transform.Rotate(Vector3.back, 90.0f);
 		}
