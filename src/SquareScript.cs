@@ -76,7 +76,7 @@ public class SquareScript : MonoBehaviour
 	/// Binds the data like Init but with no owning table, so Update skips the DidBlockSquare
 	/// notice.
 	/// </summary>
-	public void Init3(BlastBall.Square square)
+	public void InitWithoutTable(BlastBall.Square square)
 	{
 		this.parent = null;
 		this.square = square;
