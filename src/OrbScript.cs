@@ -128,7 +128,7 @@ public class OrbScript : MonoBehaviour
 			this.extraFeat.gameObject.SetActive(true);
 			extraFeat.SetSprite(0);
 			orbSprite.SetSprite((int)orb.GetOrbType() - 1);
-			ShouldScrew();
+			StartScrew();
 		}
 		else if(orb.GetFeature() == OrbFeature.Bomb)
 		{
@@ -157,7 +157,7 @@ public class OrbScript : MonoBehaviour
 		}
 	}
 
-	private void ShouldScrew()
+	private void StartScrew()
 	{
 		// The current orb shows the screw without spinning or playing the sound.
 		if(isCurrent)
