@@ -103,12 +103,12 @@ public class OrbPointerScript : MonoBehaviour
 		if(style == 1)
 			this.FadeIn();
 		else
-			this.FadeIn2();
+			this.FadeInRingOnly();
 	}
 
 	public void StopFlashing()
 	{
-		// Clearing the flag ends the loop at the next FadeIn or FadeIn2, so the current tween
+		// Clearing the flag ends the loop at the next FadeIn or FadeInRingOnly, so the current tween
 		// cycle still finishes.
 		shouldFade = false;
 	}
@@ -158,17 +158,17 @@ public class OrbPointerScript : MonoBehaviour
 			iTween.FadeTo(circle.gameObject, iTween.Hash("alpha", 1f, "time", 0.2f, "onComplete", "FlashIn", "onCompleteTarget", gameObject));
 	}
 
-	private void FadeIn2()
+	private void FadeInRingOnly()
 	{
 		if(!shouldFade)
 			return ;
 		
-		iTween.ScaleTo(ring.gameObject, iTween.Hash("scale", Vector3.one, "time", fadeInTime, "delay", fadeInDelay, "onComplete", "FadeOut2", "onCompleteTarget", gameObject));
+		iTween.ScaleTo(ring.gameObject, iTween.Hash("scale", Vector3.one, "time", fadeInTime, "delay", fadeInDelay, "onComplete", "FadeOutRingOnly", "onCompleteTarget", gameObject));
 	}
 	
-	private void FadeOut2()
+	private void FadeOutRingOnly()
 	{
-		iTween.ScaleTo(ring.gameObject, iTween.Hash("scale", Vector3.zero, "time", fadeOutTime, "delay", fadeOutDelay, "onComplete", "FadeIn2", "onCompleteTarget", gameObject));
+		iTween.ScaleTo(ring.gameObject, iTween.Hash("scale", Vector3.zero, "time", fadeOutTime, "delay", fadeOutDelay, "onComplete", "FadeInRingOnly", "onCompleteTarget", gameObject));
 	}
 
 }

@@ -145,10 +145,10 @@ public class SquarePointerScript : MonoBehaviour {
 	}
 	
 	void RotateBack() {
-		iTween.RotateTo(gameObject, iTween.Hash("z", 0, "time", 0, "onComplete", "FadeIn2", "onCompleteTarget", gameObject) );
+		iTween.RotateTo(gameObject, iTween.Hash("z", 0, "time", 0, "onComplete", "FadeInBeforeRotate", "onCompleteTarget", gameObject) );
 	}
 
-	void FadeIn2() {
+	void FadeInBeforeRotate() {
 		if (!shouldFade) {
 			return;
 		}
@@ -162,14 +162,14 @@ public class SquarePointerScript : MonoBehaviour {
 	void Rotate() {
 		if (style == 2)
 		{
-			iTween.RotateBy(gameObject, iTween.Hash("z", 0.25f, "time", slideTime, "delay", slideDelay, "onComplete", "FadeOut2", "onCompleteTarget", gameObject) );
+			iTween.RotateBy(gameObject, iTween.Hash("z", 0.25f, "time", slideTime, "delay", slideDelay, "onComplete", "FadeOutAfterRotate", "onCompleteTarget", gameObject) );
 		} else {
-			iTween.RotateBy(gameObject, iTween.Hash("z", -0.25f, "time", slideTime, "delay", slideDelay, "onComplete", "FadeOut2", "onCompleteTarget", gameObject) );
+			iTween.RotateBy(gameObject, iTween.Hash("z", -0.25f, "time", slideTime, "delay", slideDelay, "onComplete", "FadeOutAfterRotate", "onCompleteTarget", gameObject) );
 		}
 		
 	}
 
-	void FadeOut2() {
+	void FadeOutAfterRotate() {
 		iTween.FadeTo(gameObject, iTween.Hash("alpha", 0.0f, "time", fadeOutTime, "delay", fadeOutDelay, "onComplete", "RotateBack", "onCompleteTarget", gameObject) );
 	}
 }
