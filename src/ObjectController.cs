@@ -405,10 +405,7 @@ public class ObjectController : MonoBehaviour
 	{
 		ObjectAction action = new ObjectAction(ActionType.NoAction, target);
 
-		object copyOfParam =  new object();
-		copyOfParam = param;
-
-		action.SetCallback(target, method, copyOfParam);
+		action.SetCallback(target, method, param);
 		action.SetTime(time);
 		// Callback actions are never saved, so they leave the lists once they fire.
 		action.ShouldSave = false;

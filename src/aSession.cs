@@ -45,14 +45,13 @@ public class aSession
 		// Format is the previous session's own serialization (or "0" when there is none), then
 		// '>', then this session's fields joined by ';'. The chain nests, so each earlier session
 		// is embedded whole.
-		string value =	(prevSession == null ? "0" : prevSession.ToString()) + ">" +
+		return (prevSession == null ? "0" : prevSession.ToString()) + ">" +
 						sessionId + ";" +
 						level + ";" +
 						highScore + ";" +
 						calvovo.Serialize.IntArray(unlockedBoosts) + ";" +
 						coins + ";" +
 						calvovo.Serialize.IntArray(currentBoosts);
-		return value;
 	}
 	
 	public bool Deserialize(string serialization)

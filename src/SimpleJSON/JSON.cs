@@ -7,9 +7,7 @@ namespace SimpleJSON {
         /// </summary>
         public static JSONNode Parse (string aJSON)
         {
-            JSONNode node = JSONNode.Parse (aJSON);
-
-            return node;
+            return JSONNode.Parse (aJSON);
         }
     }
 }
