@@ -86,9 +86,9 @@ public class aButton2 : aMenuElement
 			if (value != buttonStyle)
 			{
 				buttonStyle = value;
-				GameObject del = delegateObject;
+				GameObject previousDelegateObject = delegateObject;
 				this.SetDelegate(null);
-				this.SetDelegate(del);
+				this.SetDelegate(previousDelegateObject);
 			}
 		}
 	}
@@ -141,12 +141,12 @@ public class aButton2 : aMenuElement
 			buttonDelegate = null;
 			return false;
 		}
-		Component[] comps = delegateObject.GetComponents<Component>();
+		Component[] components = delegateObject.GetComponents<Component>();
 		bool hasDelegate = false;
-		foreach(Component c in comps)
+		foreach(Component component in components)
 		{
-			if((buttonStyle == Style.StateButton && c is IsStateButtonDelegate)
-			   || (buttonStyle != Style.StateButton && c is IsButtonDelegate))
+			if((buttonStyle == Style.StateButton && component is IsStateButtonDelegate)
+			   || (buttonStyle != Style.StateButton && component is IsButtonDelegate))
 			{
 				if(hasDelegate)
 				{
@@ -157,7 +157,7 @@ public class aButton2 : aMenuElement
 				else
 				{
 					hasDelegate = true;
-					this.buttonDelegate = c;
+					this.buttonDelegate = component;
 					this.delegateObject = delegateObject;
 				}
 			}
@@ -302,7 +302,7 @@ public class aButton2 : aMenuElement
 		else if(state == (int)State.Pressed) {state = (int)State.Default;}
 		else { return; }
 
-		painter.sprite = stateSprites[(int)state];
+		painter.sprite = stateSprites[state];
 		if(releaseSound != null)
 		{
 			SoundController.Default.PlayClip(releaseSound);
