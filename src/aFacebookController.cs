@@ -68,14 +68,13 @@ public class aFacebookController : MonoBehaviour
     {
         if (PlayerPrefs.HasKey(keyLastFbLogin))
         {
-            string datasave = PlayerPrefs.GetString(keyLastFbLogin);
-            string[] datas = Serialize.GetParts(datasave, ';');
+            string[] parts = Serialize.GetParts(PlayerPrefs.GetString(keyLastFbLogin), ';');
             // Saved data must split into exactly id and name; any other count leaves state
             // unchanged and returns false.
-            if (datas.Length == 2)
+            if (parts.Length == 2)
             {
-                localId = datas[0];
-                localName = datas[1];
+                localId = parts[0];
+                localName = parts[1];
                 hasLocalLog = true;
                 return true;
             }

@@ -56,10 +56,10 @@ public class aSession
 	
 	public bool Deserialize(string serialization)
 	{
-		string[] expr = serialization.Split('>');
+		string[] parts = serialization.Split('>');
 		
 		// "0", or a text with no '>', holds no earlier session.
-		prevSession = expr.Length > 1 && expr[0] != "0" ? new aSession(expr[0]) : null;
+		prevSession = parts.Length > 1 && parts[0] != "0" ? new aSession(parts[0]) : null;
 		
 		return false;
 	}
@@ -91,8 +91,8 @@ public class aSession
 		if (!PlayerPrefs.HasKey(keyCurrentSession))	VerifyLocalSessions();
 	
 		// GetInt returns 0 when the key is absent, so in that case this reads session "s0".
-		int cs = PlayerPrefs.GetInt(keyCurrentSession);
-		string serialized = PlayerPrefs.GetString(keySessionId + cs);
+		int sessionIndex = PlayerPrefs.GetInt(keyCurrentSession);
+		string serialized = PlayerPrefs.GetString(keySessionId + sessionIndex);
 		
 		Debug.Log("session: " + serialized);
 		currentSession = new aSession(serialized);
