@@ -141,13 +141,13 @@ public class ObjectAction
 		if (callbackMethod != null && callbackTarget != null) {
 			// The callback is cleared before it is sent, so it runs only once even if the action
 			// is used again.
-			GameObject tmpParent = callbackTarget;
-			string tmpMethod = String.Copy(callbackMethod);
+			GameObject receiver = callbackTarget;
+			string method = String.Copy(callbackMethod);
 
 			callbackTarget = null;
 			callbackMethod = null;
 
-			tmpParent.SendMessage(tmpMethod, callbackParam);
+			receiver.SendMessage(method, callbackParam);
 		}
 	}
 
@@ -219,11 +219,11 @@ public class ObjectAction
 	{
 			Material mat = type == ActionType.SharedFade ? target.renderer.sharedMaterial : target.renderer.material;
 
-			Color c = mat.color;
+			Color color = mat.color;
 			// Alpha is worked backwards from the end value: with toValue 1, time 0.5 and speed 2,
 			// alpha is 0.
-			c.a = toValue - (time * speed);
-			mat.color = c;
+			color.a = toValue - (time * speed);
+			mat.color = color;
 	}
 
 	void CheckMaterialEnd()
