@@ -136,13 +136,13 @@ public class anInterfaceController : aRoot<anInterfaceController>
 					}
 				}
 
-				aMenuElement el = GetElement();
+				aMenuElement element = GetElement();
 				// Sliding onto another element releases the old one and presses the new one with
 				// onButton false, so delegates are not notified.
-				if(el != currentElement)
+				if(element != currentElement)
 				{
 					if(currentElement != null && currentElement.IsActive) {currentElement.DidRelease(false);}
-					currentElement = el;
+					currentElement = element;
 					if(currentElement != null && currentElement.IsActive) {currentElement.DidPress(false);}
 				}
 			}
