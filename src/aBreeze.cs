@@ -217,7 +217,7 @@ public class aBreeze
 	}
 
 	/// <summary>
-	/// currentTime is never set from time in the shown code, so it starts at 0 and End fires on the
+	/// currentTime is never set from time, so it starts at 0 and End fires on the
 	/// first running frame.
 	/// </summary>
 	protected virtual void RunningUpdate()
@@ -270,9 +270,9 @@ public class aBreeze
 	/// </summary>
 	public static void UpdateDetached()
 	{
-		foreach(aBreeze b in detachedOnes.ToArray())
+		foreach(aBreeze breeze in detachedOnes.ToArray())
 		{
-			b.Update();
+			breeze.Update();
 		}
 	}
 
