@@ -131,9 +131,9 @@ public class aRevMobController : MonoBehaviour, IsButtonDelegate, IRevMobListene
 		main.banner.Release();
 		main.banner = null;
 
-		main.Test();
+		main.ShowBannerLater();
 	}
-	private void Test() {
+	private void ShowBannerLater() {
 		Invoke("ShowBanner", 2f);
 	}
 	private void ShowBanner() { ShowBanner(null); }
