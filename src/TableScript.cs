@@ -299,8 +299,8 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		}
 		
 		// init the orb
-		GameObject obj = (GameObject)GameObject.Instantiate(orbPrefab);
-		currentOrb = (OrbScript)obj.GetComponent<OrbScript>();
+		GameObject orbObject = (GameObject)GameObject.Instantiate(orbPrefab);
+		currentOrb = orbObject.GetComponent<OrbScript>();
 		currentOrb.transform.parent = interfaces[0].transform;
 		// Moved 0.1 toward the camera so the orb draws in front of its slot.
 		currentOrb.transform.position = orbSlotEffect.transform.position + 0.1f * Vector3.back;
@@ -894,10 +894,10 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 				break;
 				
 				case AppEventType.UberEffect:
-					Vector3 physicalPosition2 = GetMultiplierPosition(evnt.Position.line, evnt.Position.column);
+					Vector3 uberPosition = GetMultiplierPosition(evnt.Position.line, evnt.Position.column);
 
 					foreach (SquareScript sq in squares)
-						sq.UberShake(physicalPosition2);
+						sq.UberShake(uberPosition);
 				break;
 				
 				case AppEventType.NewUberBall:
@@ -1567,8 +1567,8 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 							if (game.GetOrb(orbId / 8, orbId % 8).Type == OrbType.None) {
 								SoundController.Default.PlayClip(negativeA);
 							} else if (game.ChangeOrbColor(orbId / 8, orbId % 8)) {
-								Vector3 wPos2 = GetOrbPos(orbId / 8, orbId % 8) + 2.20f * Vector3.back;
-								EffectController.Default.CreateEffect(EffectController.EffectTypes.Explosion, game.GetOrb(orbId / 8, orbId % 8).Type, wPos2);
+								Vector3 wPos = GetOrbPos(orbId / 8, orbId % 8) + 2.20f * Vector3.back;
+								EffectController.Default.CreateEffect(EffectController.EffectTypes.Explosion, game.GetOrb(orbId / 8, orbId % 8).Type, wPos);
 								SoundController.Default.PlayClip(orbChangeA);
 								
 								StopShakingOrbs();
@@ -1595,8 +1595,8 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 						
 						if (orbId != noOrbTouched) {
 							if (game.Unscrew(orbId / 8, orbId % 8)) {
-								Vector3 wPos2 = GetOrbPos(orbId / 8, orbId % 8) + 2.20f * Vector3.back;
-								EffectController.Default.CreateEffect(EffectController.EffectTypes.ScrewExplosion, game.GetOrb(orbId / 8, orbId % 8).Type, wPos2);
+								Vector3 wPos = GetOrbPos(orbId / 8, orbId % 8) + 2.20f * Vector3.back;
+								EffectController.Default.CreateEffect(EffectController.EffectTypes.ScrewExplosion, game.GetOrb(orbId / 8, orbId % 8).Type, wPos);
 								SoundController.Default.PlayClip(unscrewA);
 								
 								StopShakingOrbs();
@@ -1618,8 +1618,8 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 						
 						if (orbId != noOrbTouched) {
 							if (game.Defuse(orbId / 8, orbId % 8)) {
-								Vector3 wPos2 = GetOrbPos(orbId / 8, orbId % 8) + 2.20f * Vector3.back;
-								EffectController.Default.CreateEffect(EffectController.EffectTypes.Explosion, game.GetOrb(orbId / 8, orbId % 8).Type, wPos2);
+								Vector3 wPos = GetOrbPos(orbId / 8, orbId % 8) + 2.20f * Vector3.back;
+								EffectController.Default.CreateEffect(EffectController.EffectTypes.Explosion, game.GetOrb(orbId / 8, orbId % 8).Type, wPos);
 								SoundController.Default.PlayClip(defuseA);
 								
 								StopShakingOrbs();
@@ -2015,16 +2015,16 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 	{
 		endScript.Reset();
 		
-		bool ender = false;
+		bool extraScore = false;
 		for (int i = 0; i < currentBoosts.Length; ++i) {
 			// A boost stored as 5 adds 10 percent, in integer division. For example, 1234 becomes
 			// 1234 + 123 = 1357.
 			if (currentBoosts[i] == 5) {
-				ender = true;
+				extraScore = true;
 			}
 		}
 
-		int score = ender ? game.Score + game.Score / 10 : game.Score;
+		int score = extraScore ? game.Score + game.Score / 10 : game.Score;
 
 		endScript.SetScore(score, ballsPlaced, rowsMade);
 		AppController.Default.FinishGame(score);
