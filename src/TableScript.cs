@@ -286,10 +286,10 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		Tool.Log("TableScript.Awake()");
 		
 		// init the squares (backgrounds)
-		squares = new SquareScript[12];
+		squares = new SquareScript[Table.MaxSquares];
 		// The board has 4x4 cells but only 12 squares, so some cells always stay empty. That is
 		// why squares are looked up through game ids and not through cell index.
-		for (int i = 0; i < 12; ++i) {
+		for (int i = 0; i < Table.MaxSquares; ++i) {
 			GameObject go = (GameObject)Instantiate(squarePrefab);
 			go.transform.parent = table.transform;
 			go.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
@@ -318,7 +318,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 	public void Init()
 	{
 		game = new GameSession();
-		for (int i = 0; i < 12; i++) {
+		for (int i = 0; i < Table.MaxSquares; i++) {
 			squares[i].Init(this, game.GetSquare(i));
 		}
 		
@@ -352,7 +352,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		scoreScript.Reset(0, !tutorialMode, string.Empty, string.Empty);
 
 		// reset squares
-		for (int i = 0; i < 12; i++) {
+		for (int i = 0; i < Table.MaxSquares; i++) {
 			squares[i].Reset();
 			squares[i].Activate();
 		}
@@ -508,8 +508,8 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 	// return noOrbTouched if no square is touched
 	private int GetTouchedSquare(Vector3 tapPos)
 	{
-		for (int i = 0; i < 4; ++i) {
-			for (int j = 0; j < 4; ++j) {
+		for (int i = 0; i < Table.Lines; ++i) {
+			for (int j = 0; j < Table.Columns; ++j) {
 				Vector3 squarePos = GetSquarePos(i, j);
 				Vector3 v = tapPos - squarePos;
 				if (v.x > -squareHitExtent && v.x < squareHitExtent &&
@@ -554,7 +554,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 	// return noOrbTouched if no square is touched
 	private int GetTouchedOrb(Vector3 tapPos)
 	{
-		for (int i = 0; i < 12; ++i) {
+		for (int i = 0; i < Table.MaxSquares; ++i) {
 			int orbId = squares[i].TappedMarble(tapPos);
 			if (orbId != -1) {
 				// Orb ids are line*8 + column on the 8x8 orb grid. Every caller splits them with
@@ -1657,7 +1657,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		} else if (CurrentTutorialPhase == TutorialPhase.SpecialChangeBall2) {
 			squares[game.GetSquareId(2, 3)].SetShakeType(ShakeType.TutorialChangeShake2);
 		} else {
-			for (int i = 0; i < 12; ++i) {
+			for (int i = 0; i < Table.MaxSquares; ++i) {
 				squares[i].SetShakeType(shakeType);
 			}
 		}
@@ -1665,14 +1665,14 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 	
 	public void StopShakingOrbs()
 	{
-		for (int i = 0; i < 12; ++i) {
+		for (int i = 0; i < Table.MaxSquares; ++i) {
 			squares[i].SetShakeType(ShakeType.None);
 		}
 	}
 
 	public void StopFlashingSquares(bool all)
 	{
-		for (int i = 0; i < 12; ++i) {
+		for (int i = 0; i < Table.MaxSquares; ++i) {
 			squares[i].StopFlashing(all);
 		}
 	}
@@ -1711,7 +1711,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		
 		switch (phase) {
 			case TablePhase.NoPhase:
-				for (int i = 0; i < 12; ++i) {
+				for (int i = 0; i < Table.MaxSquares; ++i) {
 					squares[i].RemoveFrame();
 				}
 				
@@ -1792,7 +1792,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 				if (game.gameMode == GameMode.Go || 
 					(game.gameMode == GameMode.ClassicTutorial1 && game.Turns > 2)) 
 				{
-					for (int i = 0; i < 12; ++i) {
+					for (int i = 0; i < Table.MaxSquares; ++i) {
 						squares[i].StartFlashing(false);
 					}
 				}
@@ -1823,7 +1823,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 				break;
 
 			case TablePhase.EndPhase:
-				for (int i = 0; i < 12; ++i) {
+				for (int i = 0; i < Table.MaxSquares; ++i) {
 					squares[i].RemoveFrame();
 				}
 				
@@ -2041,7 +2041,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 
 	public void Clear()
 	{
-		for (int i = 0; i < 12; ++i) {
+		for (int i = 0; i < Table.MaxSquares; ++i) {
 			squares[i].Hide();
 		}
 		
