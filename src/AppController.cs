@@ -182,7 +182,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		float cameraSize;
 		// Height over width picks the layout. Screens taller than 1.66 (about 5:3) get a larger
 		// orthographic size and a full-size banner.
-		float ratio = (float)Screen.height / (float)Screen.width;
+		float ratio = (float)Screen.height / Screen.width;
 		if (ratio > 1.66f)
 		{
 			cameraSize = 8.875f;
@@ -859,9 +859,8 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 	
 	public bool IsBoostSelected(int boost)
 	{
-		int flag = AccSession.CurrentStatus.boosts;
 		// Boost n is bit n of the stored int.
-		return ((flag & (1 << boost)) != 0);
+		return ((AccSession.CurrentStatus.boosts & (1 << boost)) != 0);
 	}
 	
 	public void SetBoostSelected(int boost, bool selected)
@@ -1508,8 +1507,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		else if (this.alertType == 2)
 		{
 			// Reply 1 from the rate prompt opens the store page. Any other reply just closes it.
-			int n = calvovo.Parse.Int(message);
-			if (n == 1)
+			if (calvovo.Parse.Int(message) == 1)
 			{
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.ralrinor.blastballgo");
 			}
