@@ -234,9 +234,9 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		
 		// Only indices 0 to 3 count as a stored language. Anything else, including the -1 default,
 		// asks the player to choose one.
-		int i = PlayerPrefs.GetInt(AppController.keyLanguage, -1);
+		int language = PlayerPrefs.GetInt(AppController.keyLanguage, -1);
 		
-		if(i < 0 || i >= 4)
+		if(language < 0 || language >= 4)
 		{
 			OverlayScript.Default.Show(OverlayStyle.LanguageMessage);
 		}
@@ -244,7 +244,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		{
 			// With a stored language, a finished tutorial shows the daily bonus, whose continue
 			// opens the main menu. Otherwise the tutorial table starts behind the intro overlay.
-			LanguageScript.Language = (LanguageScript.Languages)i;
+			LanguageScript.Language = (LanguageScript.Languages)language;
 			if (TutorialController.TutorialComplete)
 			{
 				OverlayScript.Default.ShowDailyBonus(this.ConsecutiveDays);
@@ -356,9 +356,9 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		this.musicLabel.text = LanguageScript.GetText(LanguageScript.StringType.ButtonLabels, this.musicIsOn ? 9 : 10);
 		// Music volume defaults to 0.2 and sound volume to 0.5. Both are written back only in
 		// TapAudioBack.
-		float val = PlayerPrefs.GetFloat("mv", 0.2f);
-		MusicController.Default.Volume = val;
-		this.musicScrollBar.SetPos(val);
+		float volume = PlayerPrefs.GetFloat("mv", 0.2f);
+		MusicController.Default.Volume = volume;
+		this.musicScrollBar.SetPos(volume);
 		if (this.musicIsOn)
 		{
 			MusicController.Default.Play();
@@ -368,9 +368,9 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		this.soundIsOn = (PlayerPrefs.GetInt("sou", 1) == 1);
 		this.soundLabel.text = LanguageScript.GetText(LanguageScript.StringType.ButtonLabels, this.soundIsOn ? 11 : 12);
 		SoundController.Default.IsOn = this.soundIsOn;
-		val = PlayerPrefs.GetFloat("sv", 0.5f);
-		SoundController.Default.Volume = val;
-		this.soundScrollBar.SetPos(val);		
+		volume = PlayerPrefs.GetFloat("sv", 0.5f);
+		SoundController.Default.Volume = volume;
+		this.soundScrollBar.SetPos(volume);		
 		
 		
 		// Game Center sign-in starts on its own only if a past sign-in succeeded; DidAuthenticate
@@ -865,23 +865,23 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 	
 	public void SetBoostSelected(int boost, bool selected)
 	{
-		int data = AccSession.CurrentStatus.boosts;
+		int boosts = AccSession.CurrentStatus.boosts;
 		
 		if (selected)
 		{
 
 			// The shift is masked to 0 to 31, so boost 32 would reuse bit 0.
-			data |= (1 << (boost & 31));
+			boosts |= (1 << (boost & 31));
 
 		}
 		else
 		{
 			
-			data &= ~(1 << (boost & 31));
+			boosts &= ~(1 << (boost & 31));
 			
 		}
 		
-		AccSession.CurrentStatus.boosts = data;
+		AccSession.CurrentStatus.boosts = boosts;
 	}
 	
 	public void AddCompletedMission(int mission)
@@ -1001,42 +1001,42 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		// The default value seeds the table with ten preset entries.
 		string localS = PlayerPrefs.GetString(AppController.keyLocalScores, "Our heroes;100000*----------------;90000*Threes!;80000*Zengrams;70000*Hoplite;60000*100 Rogues;50000*Blockwick;40000*Trainyard;30000*Drop7;20000*Aqueduct;10000");
 		string newS = String.Empty;
-		string[] ss = localS.Split("*"[0]);
-		int c = 0;
+		string[] entries = localS.Split("*"[0]);
+		int count = 0;
 		bool added = false;
 		// Copying stops once 20 entries have been written.
-		for (int i = 0; (i < ss.Length && c < 20); i++)
+		for (int i = 0; (i < entries.Length && count < 20); i++)
 		{
-			if (ss[i].Length > 2)
+			if (entries[i].Length > 2)
 			{
-				string[] toAdd = ss[i].Split(";"[0]);
-				if (toAdd.Length == 2)
+				string[] parts = entries[i].Split(";"[0]);
+				if (parts.Length == 2)
 				{
 					if (added)
 					{
-						newS += ss[i] + "*";
-						c ++;
+						newS += entries[i] + "*";
+						count ++;
 					}
 					else
 					{
-						int num = calvovo.Parse.Int(toAdd[1]);
-						if (score > num)
+						int entryScore = calvovo.Parse.Int(parts[1]);
+						if (score > entryScore)
 						{
 							added = true;
 							// The display name is the Game Center name, then the account name if
 							// the Facebook login is live or remembered, then a localized label.
 							newS += (GameCenterController.IsLoggedIn? Social.localUser.userName : (facebookCtrl.IsLoggedIn || facebookCtrl.HasLocalLog? AccSession.UserName : LanguageScript.GetText(LanguageScript.StringType.MenuLabels, 1))) + ";" + score.ToString() + "*";
-							c ++;
+							count ++;
 						}
-						newS += ss[i] + "*";
-						c ++;
+						newS += entries[i] + "*";
+						count ++;
 					}
 				}
 			}
 		}
 		// A score lower than every entry is added at the end only while the table holds fewer than
 		// 19 entries.
-		if (!added && c < 19)
+		if (!added && count < 19)
 		{
 			newS += (GameCenterController.IsLoggedIn? Social.localUser.userName : (facebookCtrl.IsLoggedIn || facebookCtrl.HasLocalLog? AccSession.UserName : LanguageScript.GetText(LanguageScript.StringType.MenuLabels, 1))) + ";" + score.ToString();
 		}
@@ -1372,36 +1372,36 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		
 		// The ones digit picks the label set (1 Facebook, 2 Game Center). The tens digit counts
 		// the blinks left.
-		int i = index % 10;
-		int j = index / 10;
-		if (i == 1)
+		int labelSet = index % 10;
+		int blinksLeft = index / 10;
+		if (labelSet == 1)
 		{
 			this.facebookLoginText[0].color = Color.white;
 			this.facebookLoginText[1].color = Color.white;
 		}
-		else if (i == 2)
+		else if (labelSet == 2)
 		{
 			this.gameCenterLoginText[0].color = Color.white;
 			this.gameCenterLoginText[1].color = Color.white;
 		}
 		// Each blink schedules the next with one fewer ten. For example, BlinkOff(31) leads to
 		// On(31), Off(21), On(21), Off(11), On(11), and stops lit.
-		if (j > 1)
+		if (blinksLeft > 1)
 		{
-			ObjectController.Default.CallBack(this.gameObject, "BlinkOff", i + 10 * (j - 1), 0.1f);
+			ObjectController.Default.CallBack(this.gameObject, "BlinkOff", labelSet + 10 * (blinksLeft - 1), 0.1f);
 		}
 	}
 	
 	private void BlinkOff(int index)
 	{
-		int i = index % 10;
+		int labelSet = index % 10;
 		
-		if (i == 1)
+		if (labelSet == 1)
 		{
 			this.facebookLoginText[0].color =  new Color(0.56f, 0.4196f, 0.42745f);
 			this.facebookLoginText[1].color =  new Color(0.56f, 0.4196f, 0.42745f);
 		}
-		else if (i == 2)
+		else if (labelSet == 2)
 		{
 			this.gameCenterLoginText[0].color =  new Color(0.56f, 0.4196f, 0.42745f);
 			this.gameCenterLoginText[1].color =  new Color(0.56f, 0.4196f, 0.42745f);
@@ -1416,12 +1416,12 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 	{
 		// MissionType / 3 is the level group and % 3 is the slot in it. Earlier groups count as
 		// done and later ones as not done.
-		int actualMission = (int)missionType / 3;
-		if (actualMission < this.LevelGroup)
+		int missionGroup = (int)missionType / 3;
+		if (missionGroup < this.LevelGroup)
 		{
 			return true;
 		}
-		else if (actualMission > this.LevelGroup)
+		else if (missionGroup > this.LevelGroup)
 		{
 			return false;
 		}
