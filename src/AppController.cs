@@ -325,14 +325,14 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		{
 			OverlayScript.Default.Hide();
 			// The main menu opens one second later, after the overlay has hidden.
-			ObjectController.Default.CallBack(this.gameObject, "DelayedShowLogin", 1f);
+			ObjectController.Default.CallBack(this.gameObject, "DelayedShowMainMenu", 1f);
 		}
 	}
 	
-	private void DelayedShowLogin()
+	private void DelayedShowMainMenu()
 	{
 		EffectController.Default.CreateEffect(EffectController.EffectTypes.Explosion, Vector3.left * 14f);
-		Tool.Log("AppController.DelayedShowLogin()");
+		Tool.Log("AppController.DelayedShowMainMenu()");
 		
 		// Clears the menu state so that SwitchScene sees a real change, and RemoveMenu has nothing
 		// to hide.
@@ -485,7 +485,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		return -1;
 	}
 	
-	private void HideBoosts()
+	private void ShowBoosts()
 	{
 		this.boostCtrl.Show();
 	}
@@ -508,7 +508,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		this.DidEnterBoostMenu();
 
 		this.boostCtrl.ClearDescription();
-		this.objectCtrl.CallBack(this.gameObject, "HideBoosts", delay + 0.05f);
+		this.objectCtrl.CallBack(this.gameObject, "ShowBoosts", delay + 0.05f);
 	}
 		
 	public void ShowScores()
@@ -691,7 +691,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 			this.boostCtrl.ClearDescription();
 			
 			this.DidEnterBoostMenu();
-			this.objectCtrl.CallBack(this.gameObject, "HideBoosts", 0.95f);
+			this.objectCtrl.CallBack(this.gameObject, "ShowBoosts", 0.95f);
 		}	
 	}
 	
@@ -706,7 +706,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 		this.tableCtrl.Clear();
 		OverlayScript.Default.Hide();
 		
-		this.objectCtrl.CallBack(this.gameObject, "HideBoosts", 0.7f);
+		this.objectCtrl.CallBack(this.gameObject, "ShowBoosts", 0.7f);
 		ObjectController.Default.CallBack(this.gameObject, "ShowGoBoostTutorial2", 1f);
 		
 	}
@@ -715,7 +715,7 @@ public class AppController : MonoBehaviour, IsButtonDelegate, MissionsDelegate
 	{
 		this.SwitchScene(AppScene.BoostMenu, 0f);
 		this.DidEnterBoostMenu();
-		this.objectCtrl.CallBack(this.gameObject, "HideBoosts", 0.05f);
+		this.objectCtrl.CallBack(this.gameObject, "ShowBoosts", 0.05f);
 	}
 	
 	public void StartSquareTutorial()
