@@ -31,8 +31,8 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		EndPhase
 	};
 
-	// no orb is touched
-	private const int noOrbTouched = -100;
+	// no orb or square is touched
+	private const int nothingTouched = -100;
 	
 	// half size of the touch area of a square
 	private const float squareHitExtent = 1.2421875f;
@@ -505,7 +505,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		return new Vector3((p0.x + p1.x) * 0.5f, (p0.y + p1.y) * 0.5f, -2.5f);
 	}
 
-	// return noOrbTouched if no square is touched
+	// return nothingTouched if no square is touched
 	private int GetTouchedSquare(Vector3 tapPos)
 	{
 		for (int i = 0; i < Table.Lines; ++i) {
@@ -521,7 +521,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 				}
 			}
 		}
-		return noOrbTouched;
+		return nothingTouched;
 	}
 	
 	public TutorialPhase CurrentTutorialPhase {
@@ -533,7 +533,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 		}
 	}
 	
-	// return noOrbTouched if no square is touched
+	// return nothingTouched if no square is touched
 	// used for slide move
 	private int GetTouchedSquareEx(Vector3 tapPos)
 	{
@@ -548,10 +548,10 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 				}
 			}
 		}
-		return noOrbTouched;
+		return nothingTouched;
 	}
 
-	// return noOrbTouched if no square is touched
+	// return nothingTouched if no square is touched
 	private int GetTouchedOrb(Vector3 tapPos)
 	{
 		for (int i = 0; i < Table.MaxSquares; ++i) {
@@ -562,7 +562,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 				return orbId;
 			}
 		}
-		return noOrbTouched;
+		return nothingTouched;
 	}
 	
 	void Update()
@@ -987,7 +987,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 					int id = GetTouchedOrb(physicalPosition);
 					
 					// if an orb is touched
-					if (id != noOrbTouched) {
+					if (id != nothingTouched) {
 						// get the orb
 						int line = id / 8;
 						int column = id % 8;
@@ -1032,7 +1032,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 					int id = GetTouchedOrb(physicalPosition);
 					// Only an empty orb slot accepts the orb. Any miss returns the orb to its
 					// slot.
-					if (id != noOrbTouched && game.GetOrb(id / 8, id % 8).IsEmpty) {
+					if (id != nothingTouched && game.GetOrb(id / 8, id % 8).IsEmpty) {
 						
 						if (CurrentTutorialPhase == TutorialPhase.PlaceFirstBall || CurrentTutorialPhase == TutorialPhase.SpecialBalls) {
 							if (game.Turns == 0) {
@@ -1088,7 +1088,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 					// Computed even for a miss. game.GetSquare is only reached after the miss
 					// test, because && stops early.
 					selectedPos = new Position(squareId / 4, squareId % 4);
-					if (squareId != noOrbTouched && game.GetSquare(selectedPos) != null) {
+					if (squareId != nothingTouched && game.GetSquare(selectedPos) != null) {
 						
 						if (CurrentTutorialPhase == TutorialPhase.MoveFirstSquare) {
 							// Tutorial steps allow only one square to be moved: (2,0), (3,0),
@@ -1181,7 +1181,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 				
 				// is it a tap
 				if (touchEnd) {
-					if (orbId != noOrbTouched && game.DidTapOrb(orbId / 8, orbId % 8)) {
+					if (orbId != nothingTouched && game.DidTapOrb(orbId / 8, orbId % 8)) {
 						SoundController.Default.PlayClip(orbUseSpecialA);
 					} else {
 						SetPhase(TablePhase.SquareSelect);
@@ -1250,11 +1250,11 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 					}
 					
 					// check if game allows the slide move
-					int isValid = game.CanPush(line0, column0, line1, column1);
+					int pushDistance = game.CanPush(line0, column0, line1, column1);
 					// CanPush above 0 means the push is allowed and it fills the planned moves. 0
 					// means not now, so the fallback is reset to the start cell. Below 0 falls
 					// back to the last valid target.
-					if (isValid > 0) {
+					if (pushDistance > 0) {
 							// Tutorial slide steps accept only the direction they ask for.
 							// GetSquareMoves()[0] is the first move of the push just checked.
 							if (CurrentTutorialPhase == TutorialPhase.MoveSecondSquare &&
@@ -1283,7 +1283,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 							CheckTutorialPhase();
 							SoundController.Default.PlayClip(squareSlideA);
 						}
-					} else if (isValid == 0) {
+					} else if (pushDistance == 0) {
 						validSlidePos = new Position(line0, column0);
 						SetPhase(TablePhase.SquareSelect);
 					} else if (validSlidePos != null && game.CanPush(line0, column0, validSlidePos.line, validSlidePos.column) > 0) {
@@ -1324,7 +1324,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 				} else {
 					// not released
 					// extended square test : the square can move outside the table
-					if (squareId != noOrbTouched) {
+					if (squareId != nothingTouched) {
 						int line0 = selectedPos.line, column0 = selectedPos.column, line1 = line0, column1 = column0;
 
 						// While dragging, any movement counts as at least one square. For example,
@@ -1390,8 +1390,8 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 							break;
 						}
 						
-						int isValid = game.CanPush(line0, column0, line1, column1);
-						if (isValid > 0) {
+						int pushDistance = game.CanPush(line0, column0, line1, column1);
+						if (pushDistance > 0) {
 							// Remembered so a release or a drag off the board can fall back to the
 							// last push that was allowed.
 							validSlidePos = new Position(line1, column1);
@@ -1418,7 +1418,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 								}
 							}
 							
-						} else if (isValid == 0) {
+						} else if (pushDistance == 0) {
 							validSlidePos = new Position(line0, column0);
 						}
 					} else if (validSlidePos != null && game.CanPush(selectedPos.line, selectedPos.column, validSlidePos.line, validSlidePos.column) > 0) {
@@ -1467,7 +1467,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 					
 					// Needs both a square and an orb under the finger. A tap on the bare gap of a
 					// square does not start a rotation.
-					if (squareId != noOrbTouched && orbId != noOrbTouched) {
+					if (squareId != nothingTouched && orbId != nothingTouched) {
 						rotatingSquare = game.GetSquareId(squareId / 4, squareId % 4);
 						
 						if (game.HasOrbs(rotatingSquare) && !game.IsScrewed(rotatingSquare)) {
@@ -1545,14 +1545,14 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 						if (CurrentTutorialPhase == TutorialPhase.SpecialChangeBall) {
 							// In tutorial 2 only orb (4,3), and later (4,6), can be recolored. Any
 							// other tap is ignored.
-							if (orbId == noOrbTouched || orbId / 8 != 4 || orbId % 8 != 3) {
+							if (orbId == nothingTouched || orbId / 8 != 4 || orbId % 8 != 3) {
 								return;
 							} else {
 								SoundController.Default.PlayClip(orbChangeA);
 								CurrentTutorialPhase = TutorialPhase.SpecialRotateBall2;
 							}
 						} else if (CurrentTutorialPhase == TutorialPhase.SpecialChangeBall2) {
-							if (orbId == noOrbTouched || orbId / 8 != 4 || orbId % 8 != 6) {
+							if (orbId == nothingTouched || orbId / 8 != 4 || orbId % 8 != 6) {
 								return;
 							} else {
 								SoundController.Default.PlayClip(orbChangeA);
@@ -1560,7 +1560,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 							}
 						}
 						
-						if (orbId != noOrbTouched) {
+						if (orbId != nothingTouched) {
 							// An empty slot cannot be recolored. A false result from
 							// ChangeOrbColor is treated as a special orb and shows its one-time
 							// hint.
@@ -1593,7 +1593,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 						// check wich orb is touched
 						int orbId = GetTouchedOrb(physicalPosition);
 						
-						if (orbId != noOrbTouched) {
+						if (orbId != nothingTouched) {
 							if (game.Unscrew(orbId / 8, orbId % 8)) {
 								Vector3 wPos = GetOrbPos(orbId / 8, orbId % 8) + 2.20f * Vector3.back;
 								EffectController.Default.CreateEffect(EffectController.EffectTypes.ScrewExplosion, game.GetOrb(orbId / 8, orbId % 8).Type, wPos);
@@ -1616,7 +1616,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 						// check wich orb is touched
 						int orbId = GetTouchedOrb(physicalPosition);
 						
-						if (orbId != noOrbTouched) {
+						if (orbId != nothingTouched) {
 							if (game.Defuse(orbId / 8, orbId % 8)) {
 								Vector3 wPos = GetOrbPos(orbId / 8, orbId % 8) + 2.20f * Vector3.back;
 								EffectController.Default.CreateEffect(EffectController.EffectTypes.Explosion, game.GetOrb(orbId / 8, orbId % 8).Type, wPos);
