@@ -41,8 +41,7 @@ public class AccSession {
             if (parts.Length > 2) {
                 // Only the working status is parsed as current, so its day streak is refreshed on
                 // load.
-                AccSession account = new AccSession(id, parts[0], new AccStatus(parts[1], true), new AccStatus(parts[2]));
-                current = account;
+                current = new AccSession(id, parts[0], new AccStatus(parts[1], true), new AccStatus(parts[2]));
                 return 0;
             }
         }
@@ -97,8 +96,7 @@ public class AccSession {
                 string localinfo = PlayerPrefs.GetString(localId, string.Empty);
                 if (localinfo.Length > 0) {
                     string[] parts = localinfo.Split('=');
-                    AccStatus status = new AccStatus(parts.Length > 1 ? parts[1] : string.Empty, true);
-                    current.currentStatus = status;
+                    current.currentStatus = new AccStatus(parts.Length > 1 ? parts[1] : string.Empty, true);
                 }
             }
         }
@@ -135,8 +133,7 @@ public class AccSession {
         if (parts.Length == 3) {
             string userId = parts[0];
             if (userId == current.userId) {
-                AccStatus status = new AccStatus(parts[2]);
-                current.savedStatus = status;
+                current.savedStatus = new AccStatus(parts[2]);
             }
         }
     }

@@ -72,12 +72,12 @@ public class AccStatus {
     /// nothing.
     /// </summary>
     public void UpdateConsecutiveDays() {
-        System.DateTime tommorow = lastGame.AddDays(1);
+        System.DateTime tomorrow = lastGame.AddDays(1);
         System.DateTime now = System.DateTime.Now;
         if (lastGame.Year == now.Year && lastGame.Month == now.Month && lastGame.Day == now.Day) {
             // same day - do nothing
         }
-        else if(tommorow.Year == now.Year && tommorow.Month == now.Month && tommorow.Day == now.Day) {
+        else if(tomorrow.Year == now.Year && tomorrow.Month == now.Month && tomorrow.Day == now.Day) {
             consecutiveDays++;
         }
         else {
@@ -97,11 +97,11 @@ public class AccStatus {
 			return levelGroup * 1000000 + missionInfo;
         }
         set {
-            levelGroup = (int)(value / 1000000);
+            levelGroup = value / 1000000;
             // The setter always allocates a fresh mission array.
             missionStatus = new int[3];
-            missionStatus[0] = (int)(value / 10000) % 100;
-            missionStatus[1] = (int)(value / 100) % 100;
+            missionStatus[0] = (value / 10000) % 100;
+            missionStatus[1] = (value / 100) % 100;
             missionStatus[2] = value % 100;
         }
     }
@@ -146,9 +146,9 @@ public class AccStatus {
     /// </summary>
     public void ResetMissions() {
         justAdvanced = false;
-        int mi = levelGroup * 3;
+        int firstMission = levelGroup * 3;
         for (int i = 0; i < 3; i++) {
-            if (Missions.info[mi + i].reset && missionStatus[i] < Missions.info[mi + i].goal) {
+            if (Missions.info[firstMission + i].reset && missionStatus[i] < Missions.info[firstMission + i].goal) {
                 missionStatus[i] = 0;
             }
         }
@@ -174,7 +174,7 @@ public class AccStatus {
     /// Same rule as MaxLevel, but read from a packed LevelInfo value, so no instance is needed.
     /// </summary>
     public static int GetMaxLevel(int levelInfo) {
-        int levelGroup = (int)(levelInfo / 1000000);
+        int levelGroup = levelInfo / 1000000;
         int missionLevel = levelGroup * 3;
         int missionInfo = levelInfo % 1000000;
         if(missionInfo % 100 >= Missions.info[missionLevel + 2].goal)
