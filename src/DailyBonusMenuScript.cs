@@ -24,8 +24,7 @@ public class DailyBonusMenuScript : MonoBehaviour, IsButtonDelegate
 	{
 		get
 		{
-			int status = PlayerPrefs.GetInt(keyDaily, -1);
-			return status;
+			return PlayerPrefs.GetInt(keyDaily, -1);
 		}
 		set
 		{
@@ -124,14 +123,14 @@ public class DailyBonusMenuScript : MonoBehaviour, IsButtonDelegate
 		{
 			// Distance in days ahead. The next day gets its own label; later days replace the "2"
 			// in the template with the distance.
-			int de = i-day;
-			if (de == 1)
+			int daysAhead = i-day;
+			if (daysAhead == 1)
 			{
 				dayTexts[i].text = LanguageScript.GetText(LanguageScript.StringType.MenuLabels, 6);
 			}
 			else
 			{
-				dayTexts[i].text = LanguageScript.GetText(LanguageScript.StringType.MenuLabels, 7).Replace("2", de.ToString());
+				dayTexts[i].text = LanguageScript.GetText(LanguageScript.StringType.MenuLabels, 7).Replace("2", daysAhead.ToString());
 			}
 			boostIcons[i].color = new Color(1,1,1,0.5f);
 		}

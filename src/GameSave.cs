@@ -59,8 +59,7 @@ public class GameSave {
 		get {
 			// Packs score*2^39 + coins*2^15 + boosts. For example, score 1, coins 2 and boosts 3
 			// give 549755879427.
-			ulong code = score * maxCoins * maxBoosts + (ulong)coins * maxBoosts + BoostCode;
-			return code;
+			return score * maxCoins * maxBoosts + (ulong)coins * maxBoosts + BoostCode;
 		}
 		set {
 			// Fields are peeled off from the low end in reverse packing order.
