@@ -43,9 +43,9 @@ public class CounterIconScript : MonoBehaviour {
 		{
 			for (int i=count-icons.Count; i>0; --i)
 			{
-				var temp = Instantiate(icon) as aSpritePack;
-				temp.transform.parent = transform;
-				icons.Add(temp); 
+				var newIcon = Instantiate(icon) as aSpritePack;
+				newIcon.transform.parent = transform;
+				icons.Add(newIcon); 
 			}
 		}
 		else if (count < icons.Count)
@@ -99,8 +99,8 @@ public class CounterIconScript : MonoBehaviour {
 		{
 			if (withEffect && (icons[i].Index == 0))
 			{
-				var temp = EffectController.Default.CreateEffect(EffectController.EffectTypes.Explosion, icons[i].transform.position);
-				temp.gameObject.transform.localScale = Vector3.one * 0.6f;
+				var effect = EffectController.Default.CreateEffect(EffectController.EffectTypes.Explosion, icons[i].transform.position);
+				effect.gameObject.transform.localScale = Vector3.one * 0.6f;
 				SoundController.Default.PlayClip(SoundController.Default.orbExplosion);
 				ObjectController.Default.CallBack(this.gameObject, "SetIcon", i, 0.1f);	
 			}

@@ -37,10 +37,10 @@ public class FillupIconsScript : MonoBehaviour {
 	{
 		for (int i=0; i<levelIcons.Length; ++i)
 		{
-			bool v = (currentFillupByte & (1 << i)) != 0;
+			bool filled = (currentFillupByte & (1 << i)) != 0;
 			// The effect plays only for icons going from empty to filled; every other icon is set
 			// at once.
-			if (showEffects && v && (levelIcons[i].GetSprite() == 0))
+			if (showEffects && filled && (levelIcons[i].GetSprite() == 0))
 			{
 				//show effect
 				ShowExplosion(i);
@@ -48,7 +48,7 @@ public class FillupIconsScript : MonoBehaviour {
 			else
 			{
 				//immediately show
-				levelIcons[i].SetSprite(v ? 1 : 0);
+				levelIcons[i].SetSprite(filled ? 1 : 0);
 			}
 		}
 	}
@@ -56,9 +56,9 @@ public class FillupIconsScript : MonoBehaviour {
 	private void ShowExplosion(int index)
 	{
 		
-		var temp = EffectController.Default.CreateEffect(EffectController.EffectTypes.Explosion, 
+		var effect = EffectController.Default.CreateEffect(EffectController.EffectTypes.Explosion, 
 		                                                            levelIcons[index].transform.position + Vector3.back*0.2f);
-		temp.transform.localScale = Vector3.one * 0.5f;
+		effect.transform.localScale = Vector3.one * 0.5f;
 		SoundController.Default.PlayClip(SoundController.Default.fillupExplosion);
 		
 		ObjectController.Default.CallBack(this.gameObject, "ShowLevel", index, 0.1f);
@@ -69,7 +69,7 @@ public class FillupIconsScript : MonoBehaviour {
 	/// </summary>
 	private void ShowLevel(int index)
 	{
-		bool v = (currentFillupByte & (1 << index)) != 0;
-		levelIcons[index].SetSprite(v ? 1 : 0);
+		bool filled = (currentFillupByte & (1 << index)) != 0;
+		levelIcons[index].SetSprite(filled ? 1 : 0);
 	}
 }
