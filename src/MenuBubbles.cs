@@ -49,16 +49,16 @@ public class MenuBubbles : MonoBehaviour
 		for(int i = 0; i < effectsCount; i++)
 		{
 			// Distance and step are both in the parent's local space, where the targets are.
-			float distanceTraveled = Vector3.Distance(menuBubbles[i].localPosition, destination[i]);
+			float distanceLeft = Vector3.Distance(menuBubbles[i].localPosition, destination[i]);
 			float x = (destination[i].x - menuBubbles[i].localPosition.x);
 			float y = (destination[i].y - menuBubbles[i].localPosition.y);
 			// The step is skipped when near the target, which keeps the division by distance away
 			// from zero.
-			if(distanceTraveled >= destinationLimit)
+			if(distanceLeft >= destinationLimit)
 			{
 				// Fixed step of 0.005 units per physics tick toward the target, scaled to a unit
 				// direction.
-				Vector3 delta = new Vector3(speed * (x / distanceTraveled), speed * (y / distanceTraveled));
+				Vector3 delta = new Vector3(speed * (x / distanceLeft), speed * (y / distanceLeft));
 				menuBubbles[i].localPosition += delta;
 			}
 			else

@@ -64,19 +64,19 @@ public class ScoreBubble : MonoBehaviour {
 	/// The showTime, riseTime, fadeTime and their delays stored by these overloads are never read.
 	/// Only showDelay affects the animation.
 	/// </summary>
-	public void Init(int score, float showDelay) {
+	public void Init(int scoreInfo, float showDelay) {
 		this.showDelay = showDelay;
-		Init(score);
+		Init(scoreInfo);
 	}
 
-	public void Init(int score, float showTime, float showDelay, float riseTime, float riseDelay, float fadeTime, float fadeDelay) {
+	public void Init(int scoreInfo, float showTime, float showDelay, float riseTime, float riseDelay, float fadeTime, float fadeDelay) {
 		this.showTime = showTime;
 		this.showDelay = showDelay;
 		this.riseTime = riseTime;
 		this.riseDelay = riseDelay;
 		this.fadeTime = fadeTime;
 		this.fadeDelay = fadeDelay;
-		Init(score);
+		Init(scoreInfo);
 	}
 
 	public void Run() {
@@ -92,9 +92,9 @@ public class ScoreBubble : MonoBehaviour {
 	
 	void ScaleUp() {
 		Vector3 scale = new Vector3(1,1,1);
-		float sc = (bubbleType == 2 ? 2f :  (bubbleType == 1 ? 1.5f : 1.0f));
+		float scaleTime = (bubbleType == 2 ? 2f :  (bubbleType == 1 ? 1.5f : 1.0f));
 
-		iTween.ScaleTo(gameObject, iTween.Hash("scale", scale, "time", sc, "onComplete", "Destroy", "onCompleteTarget", gameObject));
+		iTween.ScaleTo(gameObject, iTween.Hash("scale", scale, "time", scaleTime, "onComplete", "Destroy", "onCompleteTarget", gameObject));
 	}
 	
 	void Destroy() {

@@ -23,11 +23,11 @@ public class ScrollListScript : MonoBehaviour {
     private int style;
 	
 	public GameObject AddEntry() {
-		GameObject obj = Instantiate(playerEntry) as GameObject;
+		GameObject entry = Instantiate(playerEntry) as GameObject;
 		// New entries are placed below the last one, taking the current scroll into account.
-		obj.transform.position = new Vector3(0.0f, top - scrollOffset - (entriesList.Count * distance), 0.0f);
-		entriesList.Add(obj);
-		return obj;
+		entry.transform.position = new Vector3(0.0f, top - scrollOffset - (entriesList.Count * distance), 0.0f);
+		entriesList.Add(entry);
+		return entry;
 	}
 	
 	public void Clear() {
@@ -41,16 +41,16 @@ public class ScrollListScript : MonoBehaviour {
 
     /// <summary>
     /// Maps the world-space rectangle scrollArea[style] into viewport coordinates of the main
-    /// orthographic camera. separateZ is the half-width of that camera in world units.
+    /// orthographic camera. halfWidth is the half-width of that camera in world units.
     /// </summary>
     public void Enable(bool on, int style)
     {
         float orthoSize = Camera.main.orthographicSize;
-        float separateZ = Screen.width / (float)Screen.height * orthoSize;
+        float halfWidth = Screen.width / (float)Screen.height * orthoSize;
         Rect scrollViewRect = new Rect();
-		scrollViewRect.x = 0.5f + scrollArea[style].x / (2 * separateZ);
+		scrollViewRect.x = 0.5f + scrollArea[style].x / (2 * halfWidth);
 		scrollViewRect.y = 0.5f + scrollArea[style].y / (2 * orthoSize);
-		scrollViewRect.width = scrollArea[style].width / (2 * separateZ);
+		scrollViewRect.width = scrollArea[style].width / (2 * halfWidth);
 		scrollViewRect.height = scrollArea[style].height / (2 * orthoSize);
         scrollCamera.orthographicSize = scrollArea[style].height * 0.5f;
 		scrollCamera.rect = scrollViewRect;

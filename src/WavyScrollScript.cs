@@ -194,9 +194,9 @@ public class WavyScrollScript : aScroll, IsButtonDelegate {
 	
 	public void RefreshItems()
 	{		
-		foreach (ScrollElement ie in scrollElements)
+		foreach (ScrollElement element in scrollElements)
 		{
-			MissionSlotScript missionSlot = ie.transform.GetComponent<MissionSlotScript>();
+			MissionSlotScript missionSlot = element.transform.GetComponent<MissionSlotScript>();
 			if (missionSlot != null)	missionSlot.Refresh(true);
 		}
 		ShowMessage();
