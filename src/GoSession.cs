@@ -23,11 +23,11 @@ public class GoSession : MonoBehaviour {
 		{
 			string buffer = PlayerPrefs.GetString(keySession);
 			
-			levelStatus = calvovo.Parse.IntArray(buffer, 250);
+			levelStatus = calvovo.Parse.IntArray(buffer, GoMission.missionCount);
 		}
 		else
 		{
-			levelStatus = new int[250];
+			levelStatus = new int[GoMission.missionCount];
 			// Fresh saves mark every 25th level from 25 up as done, so GetNextMission never
 			// returns those indexes.
 			levelStatus[25]=1;
@@ -64,7 +64,7 @@ public class GoSession : MonoBehaviour {
 	public int  GetNextMission()
 	{
 		//find 1st 0 level
-		for (int i =0;i<250;++i)
+		for (int i =0;i<GoMission.missionCount;++i)
 			if (levelStatus[i]==0) return i;
 		return -1;
 		

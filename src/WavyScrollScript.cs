@@ -163,9 +163,9 @@ public class WavyScrollScript : aScroll, IsButtonDelegate {
 		
 		// Near the end of the path, fewer than 40 positions remain. For example, with first = 230
 		// the last is 250, so pooled elements 20 to 39 are hidden.
-		if (lastVisiblePosition > 250)
+		if (lastVisiblePosition > GoMission.missionCount)
 		{
-			lastVisiblePosition = 250;
+			lastVisiblePosition = GoMission.missionCount;
 			for (int i = lastVisiblePosition - firstVisiblePosition; i < 40; i++)
 			{
 				scrollElements[i].transform.gameObject.SetActive(false);
@@ -250,9 +250,9 @@ public class WavyScrollScript : aScroll, IsButtonDelegate {
 	
 	private void GenerateInfo()
 	{
-		slots = new MissionSlotScript[250];
-		slotPositions = new Vector3[250];
-		slotVisible = new bool[250];
+		slots = new MissionSlotScript[GoMission.missionCount];
+		slotPositions = new Vector3[GoMission.missionCount];
+		slotVisible = new bool[GoMission.missionCount];
 		
 		slotPositions[0] = firstSlot;
 		
