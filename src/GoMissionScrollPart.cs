@@ -17,16 +17,16 @@ public class GoMissionScrollPart : aRepeatingScrollPart
 		currentIndex = 9 - index;
 		
 		int n = missionButtons.Length;
-		int ind = currentIndex * n;
+		int firstIndex = currentIndex * n;
 
 		for (int i = 0; i < n; i++) 
 		{
-			missionButtons[i].index = ind + i;
+			missionButtons[i].index = firstIndex + i;
 			
 			TextMesh text = missionButtons[i].GetComponentInChildren<TextMesh>();
 			if (text != null)
 				
-				text.text = (AppController.Default.Levels > (ind + i)) ? "DONE" : (ind + i + 1).ToString();
+				text.text = (AppController.Default.Levels > (firstIndex + i)) ? "DONE" : (firstIndex + i + 1).ToString();
 		}
 	}
 }

@@ -28,7 +28,7 @@ public class MissionRepeatingPart : aRepeatingScrollPart {
 		// The top tier has nothing above it, so its connector is hidden.
 		connectionUp.gameObject.SetActive(currentIndex != 29);
 
-		int c = missionLabels.Length;
+		int tierSize = missionLabels.Length;
 
 		// Tiers below the current group minus one are already rewarded; tiers at or above the
 		// group show their locked reward text with "1" replaced by the one-based tier number.
@@ -45,15 +45,15 @@ public class MissionRepeatingPart : aRepeatingScrollPart {
 			rewardLabel.Text = LanguageScript.GetText(LanguageScript.StringType.MenuLabels, 10).Replace("1", (currentIndex + 1).ToString());
 		}
 
-		for (int i = 0; i < c; i++) {
+		for (int i = 0; i < tierSize; i++) {
 				// Mission index is tier * 3 + slot, so tier 4 slot 2 is mission 14.
-				missionLabels[i].Text = LanguageScript.GetText(LanguageScript.StringType.MissionMessages, currentIndex * c + i);
+				missionLabels[i].Text = LanguageScript.GetText(LanguageScript.StringType.MissionMessages, currentIndex * tierSize + i);
 
-				missionCount[i].text = (currentIndex * c + i + 1).ToString();
+				missionCount[i].text = (currentIndex * tierSize + i + 1).ToString();
 
-				profilePictures[i].SetLevel(currentIndex * c + i);
+				profilePictures[i].SetLevel(currentIndex * tierSize + i);
 
-				int missionStatus = GetMissionStatus(currentIndex * c + i);
+				int missionStatus = GetMissionStatus(currentIndex * tierSize + i);
 
 				// Missions completed this session keep their icon empty here; ShowOrb fills it in
 				// after the explosion.

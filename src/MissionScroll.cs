@@ -79,10 +79,10 @@ public class MissionScroll : aRepeatingScroll {
 			break;
 		}
 
-		int i = FindRecentMission();
+		int recentMission = FindRecentMission();
 
 		// no changes
-		if (i == -1) {
+		if (recentMission == -1) {
 			if (AppController.Default.JustAdvanced) {
 				// After advancing, show the next tier up (one row nearer the top) so the new tier
 				// is in view.
@@ -95,7 +95,7 @@ public class MissionScroll : aRepeatingScroll {
 
 
 		// Scroll to the tier of the first recent mission found; mission 14 is tier 4, so row 25.
-		ScrollTo(29-(i/3));
+		ScrollTo(29-(recentMission/3));
 	}
 
 	public int FindRecentMission() {

@@ -16,17 +16,17 @@ public class MissionTreeScript : MonoBehaviour {
 		showingLevel = level;
 
 		// There are 18 small orbs for each big orb; level 20 shows 2 small orbs.
-		int c = level % 18;
+		int count = level % 18;
 
 		for (int i = 0; i < 18; i++) {
-					orbs[i].gameObject.SetActive(i < c);
+					orbs[i].gameObject.SetActive(i < count);
 		}
 
 		// A big orb is full once its 18 small orbs are: level 17 counts none, level 18 one.
-		c = level / 18;
+		count = level / 18;
 
 		for (int i = 0; i < 5; i++) {
-					bigOrbs[i].gameObject.SetActive(i < c);
+					bigOrbs[i].gameObject.SetActive(i < count);
 		}
 	}
 
