@@ -23,7 +23,7 @@ public class MissionInfoScript : aMenuElement {
 	}
 	
 	/// <summary>
-	/// Places every part offscreen at once, fades the overlay in over 1 s, then Show2 slides the
+	/// Places every part offscreen at once, fades the overlay in over 1 s, then SlideIn slides the
 	/// parts in after 0.2 s.
 	/// </summary>
 	public void Show()
@@ -44,10 +44,10 @@ public class MissionInfoScript : aMenuElement {
 		
 		iTween.Defaults.isLocal = false;
 		
-		ObjectController.Default.CallBack(this.gameObject, "Show2", 0.2f);
+		ObjectController.Default.CallBack(this.gameObject, "SlideIn", 0.2f);
 	}
 	
-	void Show2()
+	void SlideIn()
 	{
 		iTween.Defaults.isLocal = true;
 		
@@ -68,7 +68,7 @@ public class MissionInfoScript : aMenuElement {
 		iTween.Defaults.isLocal = true;
 		
 		float time = .6f;
-		// The longest tween ends at 0.6+0.6 = 1.2 s, so Hide2 disables the object only once
+		// The longest tween ends at 0.6+0.6 = 1.2 s, so DidHide disables the object only once
 		// everything has left the screen.
 		iTween.FadeTo(overlay.gameObject,iTween.Hash("alpha",0f,"time",time,"delay",0.2f));
 		iTween.MoveTo(chatBox.gameObject,iTween.Hash("position",Vector3.up*13,"time",time,"delay",0.6f));
@@ -80,10 +80,10 @@ public class MissionInfoScript : aMenuElement {
 
 		
 		iTween.Defaults.isLocal = false;
-		ObjectController.Default.CallBack(this.gameObject, "Hide2", 1.2f);
+		ObjectController.Default.CallBack(this.gameObject, "DidHide", 1.2f);
 	}
 	
-	void Hide2()
+	void DidHide()
 	{
 		this.gameObject.SetActive(false);
 	}
