@@ -996,7 +996,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 							if (line == 4 && column == 5 && game.DidTapOrb(line, column)) {
 								didTapSecondBlackSpecial = true;
 								TutorialController.Default.RemoveOrbPointers();
-								TutorialController.Default.NexSubPhase();
+								TutorialController.Default.NextSubPhase();
 							
 								SoundController.Default.PlayClip(orbUseSpecialA);
 								return;
@@ -1139,7 +1139,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 						if (game.DidTapOrb(orbId / 8, orbId % 8)) {
 							didTapFirstWhiteSpecial = true;
 							TutorialController.Default.RemoveOrbPointers();
-							TutorialController.Default.NexSubPhase();
+							TutorialController.Default.NextSubPhase();
 							SoundController.Default.PlayClip(orbUseSpecialA);
 							return;
 						}
@@ -1154,7 +1154,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 						if (game.DidTapOrb(orbId / 8, orbId % 8)) {
 							didTapFirstBlackSpecial = true;
 							TutorialController.Default.RemoveOrbPointers();
-							TutorialController.Default.NexSubPhase();
+							TutorialController.Default.NextSubPhase();
 							SoundController.Default.PlayClip(orbUseSpecialA);
 							return;
 						}
@@ -1169,7 +1169,7 @@ public class TableScript : MonoBehaviour, IsButtonDelegate
 						if (game.DidTapOrb(orbId / 8, orbId % 8)) {
 							didTapSecondWhiteSpecial = true;
 							TutorialController.Default.RemoveOrbPointers();
-							TutorialController.Default.NexSubPhase();
+							TutorialController.Default.NextSubPhase();
 							SoundController.Default.PlayClip(orbUseSpecialA);
 							return;
 						}

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Keeps which tutorials are done, one PlayerPrefs key per TutorialTypes, and plays the board's
 /// tutorial steps. Each TutorialPhase shows its text (the tutorial messages are listed in
 /// TutorialPhase order) and points at what the step asks for: a phase can have several sub-phases,
-/// one pointer each, and NexSubPhase moves to the next one.
+/// one pointer each, and NextSubPhase moves to the next one.
 /// </summary>
 public class TutorialController : MonoBehaviour
 {
@@ -106,7 +106,7 @@ public class TutorialController : MonoBehaviour
 		ShowPointer();
 	}
 
-	public void NexSubPhase()
+	public void NextSubPhase()
 	{
 		subPhase++;
 		ShowPointer();
