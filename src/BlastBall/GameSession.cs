@@ -1132,7 +1132,7 @@ public class GameSession : IAppEventHandler {
     }
 
     public string GetTableDescription() {
-        return table.ToString2();
+        return table.ToShownString();
     }
 	
 	public int Rows {

@@ -857,7 +857,7 @@ namespace BlastBall
 			return tableString;
 		}
 
-		public string ToString2 ()
+		public string ToShownString ()
 		{
 			string tableString = string.Empty;
 			for (int i = 0; i < Lines*2; i++) {
@@ -932,31 +932,31 @@ namespace BlastBall
 
 		public int RotatesLeft {
 			get {
-				int num = 0;
+				int count = 0;
 				for (int i = 0; i < 8; i++) {
 					for (int j = 0; j < 8; j++) {
 						Orb orb = GetOrb(i, j);
 						if (orb != null && orb.Type == OrbType.White && orb.IsSpecial) {
-							num++;
+							count++;
 						}
 					}
 				}
-				return num;
+				return count;
 			}
 		}
 
 		public int ChangesLeft {
 			get {
-				int num = 0;
+				int count = 0;
 				for (int i = 0; i < 8; i++) {
 					for (int j = 0; j < 8; j++) {
 						Orb orb = GetOrb(i, j);
 						if (orb != null && orb.Type == OrbType.Black && orb.IsSpecial) {
-							num++;
+							count++;
 						}
 					}
 				}
-				return num;
+				return count;
 			}
 		}
 
@@ -1010,20 +1010,20 @@ namespace BlastBall
 		/// </summary>
 		public int GetMinCounter()
 		{
-			int num = 10;
+			int minCounter = 10;
 			for (int i = 0; i < 8; i++) {
 				for (int j = 0; j < 8; j++) {
 					Orb orb = GetOrb(i, j);
-					if (orb != null && orb.HasBomb && orb.Counter < num) {
-						num = orb.Counter;
+					if (orb != null && orb.HasBomb && orb.Counter < minCounter) {
+						minCounter = orb.Counter;
 					}
 				}
 			}
 
-			if (num == 10) {
+			if (minCounter == 10) {
 				return -1;
 			}
-			return num;
+			return minCounter;
 		}
 	}
 }
