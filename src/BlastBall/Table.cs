@@ -493,7 +493,7 @@ namespace BlastBall
 					uberBlasts++;
 				}
 				// Coordinates of the first orb of the run; line/col hold the last.
-				int tempRow = line-(seqCount-1)*lineStep, tempCol = col-(seqCount-1)*columnStep;
+				int firstLine = line-(seqCount-1)*lineStep, firstColumn = col-(seqCount-1)*columnStep;
 				int multiplier = (game==null?1:game.Multiplier);
 				Orb orb;
 				int normalOrbs = seqCount - uberCount - specialCount;
@@ -559,8 +559,8 @@ namespace BlastBall
 							bool makeUberOrb = true;
 							// Needs the two orbs on each side to be special; middle orbs always
 							// have such neighbours inside the run.
-							for (int i2 = jump-2; i2 <= jump+2; i2++) {
-								if (!GetOrb(line-i2*lineStep, col-i2*columnStep).IsSpecial) {
+							for (int neighbour = jump-2; neighbour <= jump+2; neighbour++) {
+								if (!GetOrb(line-neighbour*lineStep, col-neighbour*columnStep).IsSpecial) {
 									makeUberOrb = false;
 									break;
 								}
@@ -578,26 +578,26 @@ namespace BlastBall
 
 						te.OrbInfo = orb;
 						te.SetPosition(orb.SquareId, orb.Index);
-						TimedAppEvent te2 = new TimedAppEvent(AppEventType.OrbExplosion, newBaseDelay+0.02f);
-						te2.OrbInfo = orb;
-						te2.Position = new Position(line-jump*lineStep, col-jump*columnStep);
-						TimedAppEvent te3 = new TimedAppEvent(AppEventType.ScoreBubble, newBaseDelay+0.05f);
+						TimedAppEvent explosionEvent = new TimedAppEvent(AppEventType.OrbExplosion, newBaseDelay+0.02f);
+						explosionEvent.OrbInfo = orb;
+						explosionEvent.Position = new Position(line-jump*lineStep, col-jump*columnStep);
+						TimedAppEvent bubbleEvent = new TimedAppEvent(AppEventType.ScoreBubble, newBaseDelay+0.05f);
 						// Packs the score and a kind flag into one value: the last digit is 0
 						// normal, 1 special, 2 grey.
-						te3.Info = score*10+(orb.IsGray?2:orb.IsSpecial?1:0);
-						te3.Position = new Position(line-jump*lineStep, col-jump*columnStep);
+						bubbleEvent.Info = score*10+(orb.IsGray?2:orb.IsSpecial?1:0);
+						bubbleEvent.Position = new Position(line-jump*lineStep, col-jump*columnStep);
 
 						if (game.tutorialMode) {
 							te.delay += 1f;
-							te2.delay += 1f;
-							te3.delay += 1f;
-							TimedAppEvent te4 = new TimedAppEvent(AppEventType.CircleEffect, 0.1f);
-							te4.Position = new Position(line-jump*lineStep, col-jump*columnStep);
-							AppEvent.Handler.AddEvent(te4);
+							explosionEvent.delay += 1f;
+							bubbleEvent.delay += 1f;
+							TimedAppEvent circleEvent = new TimedAppEvent(AppEventType.CircleEffect, 0.1f);
+							circleEvent.Position = new Position(line-jump*lineStep, col-jump*columnStep);
+							AppEvent.Handler.AddEvent(circleEvent);
 						}
-						AppEvent.Handler.AddEvent(te2);
+						AppEvent.Handler.AddEvent(explosionEvent);
 						AppEvent.Handler.AddEvent(te);
-						AppEvent.Handler.AddEvent(te3);
+						AppEvent.Handler.AddEvent(bubbleEvent);
 					}
 
 					if (blastBomb && blastScrew) {
@@ -606,30 +606,30 @@ namespace BlastBall
 				
 				}
 				if (game != null) {
-					float d = (int)Math.Abs((float)((seqCount+1)/2f))*0.2f;
+					float d = (int)Math.Abs((seqCount+1)/2f)*0.2f;
 					if (d > newDelay) {
 						newDelay = d;
 					}
 					if (newUberOrbs) {
 						// Make new specials
 						TimedAppEvent te = new TimedAppEvent(AppEventType.NewUberBall, d+baseDelay+0.2f);
-						te.Position = new Position(line+tempRow, col+tempCol);
+						te.Position = new Position(line+firstLine, col+firstColumn);
 						AppEvent.Handler.AddEvent(te);
 					}
 					if (electricUberEffect) {
 						TimedAppEvent te = new TimedAppEvent(AppEventType.ElectricUberEffect, 1.6f);
-						te.Position = new Position(line+tempRow, col+tempCol);
+						te.Position = new Position(line+firstLine, col+firstColumn);
 						AppEvent.Handler.AddEvent(te);
 					} else if (uberCount > 0) {
 						TimedAppEvent te = new TimedAppEvent(AppEventType.UberEffect, 0f);
-						te.Position = new Position(line+tempRow, col+tempCol);
+						te.Position = new Position(line+firstLine, col+firstColumn);
 						AppEvent.Handler.AddEvent(te);
 					}
 					
 					if (game.ShouldIncreaseMultiplier(seqCount == 8)) {
 						TimedAppEvent te = new TimedAppEvent(AppEventType.MultiplierFly, d+baseDelay);
 						te.Info = game.Multiplier;
-						te.Position = new Position(line+tempRow, col+tempCol);
+						te.Position = new Position(line+firstLine, col+firstColumn);
 						AppEvent.Handler.AddEvent(te);
 					}
 
@@ -772,11 +772,11 @@ namespace BlastBall
 					if (game.Multiplier == 6) {
 						game.DidCompleteMission(MissionType.BlastComboAt6Multiplier);
 					}
-					TimedAppEvent te3 = new TimedAppEvent(AppEventType.ComboFly, totalDelay);
-					te3.Info = combos;
+					TimedAppEvent comboEvent = new TimedAppEvent(AppEventType.ComboFly, totalDelay);
+					comboEvent.Info = combos;
 					// In 8x8 orb coordinates.
-					te3.Position = new Position(7, 7); // Center of the net
-					AppEvent.Handler.AddEvent(te3);
+					comboEvent.Position = new Position(7, 7); // Center of the net
+					AppEvent.Handler.AddEvent(comboEvent);
 				}
 				totalScore += tempScore;
 				// Update orbs last state!
