@@ -47,7 +47,7 @@ namespace BlastBall
 				squares[i] = new Square(i);
 				// Fills the first three rows in order (id 5 goes to line 1, column 1) and leaves
 				// the last row empty.
-				PlaceSquare(i, i/4, i%4);
+				PlaceSquare(i, i/Columns, i%Columns);
 			}
 		}
 
@@ -118,7 +118,7 @@ namespace BlastBall
 							// Find a valid position for that square and place it
 							for (int k = id+1; k < 16; k++) {
 								if (squareId[k/Columns, k%Columns] == -1) {
-									PlaceSquare(squareId[i, j], new Position(k/4, k%4));
+									PlaceSquare(squareId[i, j], new Position(k/Columns, k%Columns));
 									break;
 								}
 							}
@@ -155,8 +155,8 @@ namespace BlastBall
 					continue;
 				}
 				// New square
-				int line = posId/4;
-				int col = posId%4;
+				int line = posId/Columns;
+				int col = posId%Columns;
 				if (char.ToLower(pieces[i]) == 'x') {
 					squareId[line, col] = -1;
 					i++;
