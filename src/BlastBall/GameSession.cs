@@ -599,7 +599,7 @@ public class GameSession : IAppEventHandler {
             if ( table.BombExplodes() ) {
                 endType = EndType.Bomb;
             
-                DidCompleteMission2( MissionType.Finish3Consec25Orbs, -1 );
+                DidCompleteMissionWithInfo( MissionType.Finish3Consec25Orbs, -1 );
             } else {
                 // A null orb means the list is exhausted, so the game completes normally.
                 if ( orb == null ) {
@@ -613,7 +613,7 @@ public class GameSession : IAppEventHandler {
                         DidCompleteMission( MissionType.Finish35Orbs );
                     } else {
                         DidCompleteMission( MissionType.Finish25Orbs );
-                        DidCompleteMission2( MissionType.Finish3Consec25Orbs, 1 );
+                        DidCompleteMissionWithInfo( MissionType.Finish3Consec25Orbs, 1 );
                         
                         if (!usedSpecial) {
                             DidCompleteMission( MissionType.Finish25OrbsWithoutSpecials );
@@ -861,7 +861,7 @@ public class GameSession : IAppEventHandler {
         if ( fromPause ) {
             endType = EndType.Quit;
             
-            DidCompleteMission2( MissionType.Finish3Consec25Orbs, -1 );
+            DidCompleteMissionWithInfo( MissionType.Finish3Consec25Orbs, -1 );
         } else {
             if ( HasBoost(1) ) {
                 GameCenterController.Default.DidCompleteAchievement( GameCenterController.AchievementType.FinishedWithSuperFinishBoostEquiped, 100, true );
@@ -1242,7 +1242,7 @@ public class GameSession : IAppEventHandler {
             DidCompleteMission( MissionType.Use5Unscrew );
             // The second argument tells the combined mission which half was done: 12 for unscrew,
             // 11 for defuse.
-            DidCompleteMission2( MissionType.UseDefuseAndUnscrew, 12 );
+            DidCompleteMissionWithInfo( MissionType.UseDefuseAndUnscrew, 12 );
             
             GameCenterController.Default.DidCompleteAchievement( GameCenterController.AchievementType.UnscrewScrewBall, 100, true );
             GameCenterController.Default.DidCompleteAchievement( GameCenterController.AchievementType.Unscrew50ScrewBalls, 2, false );
@@ -1267,7 +1267,7 @@ public class GameSession : IAppEventHandler {
             EventStack.Add( appEvent );
             
             DidCompleteMission( MissionType.Use1Defuse );
-            DidCompleteMission2( MissionType.UseDefuseAndUnscrew, 11 );
+            DidCompleteMissionWithInfo( MissionType.UseDefuseAndUnscrew, 11 );
             
             GameCenterController.Default.DidCompleteAchievement( GameCenterController.AchievementType.DefuseABomb, 100, true );
             // The achievement is given for defusing with one turn left on the timer.
@@ -1312,18 +1312,18 @@ public class GameSession : IAppEventHandler {
         }
     }
     
-    public void DidCompleteMission2( MissionType missionType, int info ) {
+    public void DidCompleteMissionWithInfo( MissionType missionType, int info ) {
         if ( tutorialMode || missionDelegate.JustAdvanced ) {
             return;
         }
         
-        int missionGroup = (int)missionType;
+        int missionNumber = (int)missionType;
         // Levels is rounded down to a multiple of three, and only the three mission types starting
-        // there are accepted. For example, Levels 14 gives maxLevel 12, which accepts types 12, 13
+        // there are accepted. For example, Levels 14 gives groupStart 12, which accepts types 12, 13
         // and 14.
-        int maxLevel = missionDelegate.Levels - ( missionDelegate.Levels % 3 );
-        if ( missionGroup >= maxLevel &&
-             missionGroup < ( maxLevel + 3 ) &&
+        int groupStart = missionDelegate.Levels - ( missionDelegate.Levels % 3 );
+        if ( missionNumber >= groupStart &&
+             missionNumber < ( groupStart + 3 ) &&
              !missionDelegate.MissionCompleted( missionType ) ) {
             missionDelegate.DidCompleteMission( missionType, info );
         }
