@@ -143,8 +143,7 @@ public class GameSession : IAppEventHandler {
                 if (endType != EndType.None) {
                 	return;
                 }
-                int tickScore = appEvent.Modifier;
-                score += tickScore;
+                score += appEvent.Modifier;
 				currentEvents.Enqueue( appEvent );
                 break;
             case AppEventType.ScoreBubble:
@@ -432,8 +431,7 @@ public class GameSession : IAppEventHandler {
                 // Consecutive MoveSquare entries are pushed by a single slide, so they are all
                 // reversed together in opposite directions.
                 do {
-                    SquareMove sqMove = appEvent.Move;
-                    table.MoveSquare( sqMove.Opposite(), false );
+                    table.MoveSquare( appEvent.Move.Opposite(), false );
                     
                     if ( EventStack.Peek() == AppEventType.MoveSquare ) {
                         appEvent = EventStack.Get();
@@ -502,7 +500,7 @@ public class GameSession : IAppEventHandler {
 		AppEvent appEvent = new AppEvent( AppEventType.RowCreated );
 		EventStack.Add( appEvent );
 		
-		bool blasted = false;
+		bool raised = false;
 		
 		// Rows within one turn alternate. The first row only sets carryRow, and the second raises
 		// the multiplier by one and clears the flag. So two rows in a turn give +1, and four rows
@@ -510,19 +508,19 @@ public class GameSession : IAppEventHandler {
 		if ( carryRow[ turns ] ) {
 			UpdateMultiplier(1);
 			carryRow[ turns ] = false;
-			blasted = true;
+			raised = true;
 		} else {
 		    carryRow[ turns ] = true;
-			blasted = false;
+			raised = false;
 		}
 		
 		// A row8 with boost 7 adds 6, and UpdateMultiplier clamps the result to MaxMultiplier.
 		if ( row8 && HasBoost(7) ) {
 		    UpdateMultiplier( 6 );
-		    blasted = true;
+		    raised = true;
 		}
 		
-		return blasted;
+		return raised;
 	}
 	
 	private bool ShouldDecreaseMultiplier() {
@@ -899,7 +897,7 @@ public class GameSession : IAppEventHandler {
         int superFinishBonus = 0;
         if ( HasBoost(1) ) {
             // The bonus per orb uses the multiplier at the moment of finishing.
-            int _specialBonus = Table.GetSpecialBonus() * multiplier;
+            int specialBonus = Table.GetSpecialBonus() * multiplier;
             
             for ( int i = 0; i < 12; i++ ) {
                 Square square = table.GetSquare( i );
@@ -908,7 +906,7 @@ public class GameSession : IAppEventHandler {
                     Orb orb = square.GetOrb( j );
                     
                     if ( orb.IsSpecial ) {
-                        superFinishBonus += _specialBonus;
+                        superFinishBonus += specialBonus;
                         // Each square covers 2×2 cells, with j as the index inside it. For
                         // example, square position (1,2) and j=3 give cell (3,5).
                         Position  pos     = square.position * 2 + new Position( j / 2, j % 2 );
@@ -925,7 +923,7 @@ public class GameSession : IAppEventHandler {
                         
                         TimedAppEvent bubbleEvent = new TimedAppEvent( AppEventType.ScoreBubble, delay + 0.05f );
                         // The bubble shows ten times the bonus that is added to the score.
-                        bubbleEvent.Info     = _specialBonus * 10;
+                        bubbleEvent.Info     = specialBonus * 10;
                         bubbleEvent.Position = pos;
                         
                         AppEvent.Handler.AddEvent( newEvent );
@@ -937,7 +935,7 @@ public class GameSession : IAppEventHandler {
                 }
             }
             
-            int _uberBonus = Table.GetUberBonus() * multiplier;
+            int uberBonus = Table.GetUberBonus() * multiplier;
             
             for ( int i = 0; i < 12; i++ ) {
                 Square square = table.GetSquare( i );
@@ -946,7 +944,7 @@ public class GameSession : IAppEventHandler {
                     Orb orb = square.GetOrb( j );
                     
                     if ( orb.IsGray ) {
-                        superFinishBonus += _uberBonus;
+                        superFinishBonus += uberBonus;
                         
                         Position  pos     = square.position * 2 + new Position( j / 2, j % 2 );
                         
@@ -959,7 +957,7 @@ public class GameSession : IAppEventHandler {
                         newEvent.Position = pos;
                         
                         TimedAppEvent bubbleEvent = new TimedAppEvent( AppEventType.ScoreBubble, delay + 0.05f );
-                        bubbleEvent.Info     = _uberBonus * 10;
+                        bubbleEvent.Info     = uberBonus * 10;
                         bubbleEvent.Position = pos;
                         
                         AppEvent.Handler.AddEvent( newEvent );
@@ -983,15 +981,12 @@ public class GameSession : IAppEventHandler {
             AppEvent.Handler.AddEvent( gameBonus );
             
             // EndGame fires 0.25 s after the last explosion.
-            TimedAppEvent added = new TimedAppEvent( AppEventType.EndGame, delay + 0.25f );
-            AppEvent.Handler.AddEvent( added );
+            AppEvent.Handler.AddEvent( new TimedAppEvent( AppEventType.EndGame, delay + 0.25f ) );
         } else if ( tutorialMode ) {
             // Tutorials get 1.5 s extra before EndGame.
-            TimedAppEvent added = new TimedAppEvent( AppEventType.EndGame, delay + 1.5f );
-            AppEvent.Handler.AddEvent( added );
+            AppEvent.Handler.AddEvent( new TimedAppEvent( AppEventType.EndGame, delay + 1.5f ) );
         } else {
-            TimedAppEvent added = new TimedAppEvent( AppEventType.EndGame, delay );
-            AppEvent.Handler.AddEvent( added );
+            AppEvent.Handler.AddEvent( new TimedAppEvent( AppEventType.EndGame, delay ) );
         }
 
         // Score thresholds include the finish bonus even though it has not been applied to score
