@@ -268,7 +268,7 @@ public class GameSession : IAppEventHandler {
         ResetSettings();
         
         // Process boosts that count towards missions
-        if (HasBoost( 3 )) {
+        if (HasBoost( (int)Boost.Rewind )) {
             DidCompleteMission( MissionType.EquipRewind );
         }
         if (HasBoost( 4 )) {
@@ -635,7 +635,7 @@ public class GameSession : IAppEventHandler {
         
         bool done = false;
         while(!done) {
-            randomSquare = random.Next(12);
+            randomSquare = random.Next(Table.MaxSquares);
             randomDirection = random.Next(4);
             int distance = table.CanPush( randomSquare, 
                                           new Direction( randomDirection + 1 ), 
@@ -864,7 +864,7 @@ public class GameSession : IAppEventHandler {
             if ( HasBoost(1) ) {
                 GameCenterController.Default.DidCompleteAchievement( GameCenterController.AchievementType.FinishedWithSuperFinishBoostEquiped, 100, true );
             }
-            if ( HasBoost(3) ) {
+            if ( HasBoost((int)Boost.Rewind) ) {
                 GameCenterController.Default.DidCompleteAchievement( GameCenterController.AchievementType.PlayedWithRewindBoostEquiped, 100, true );
             }
             if ( HasBoost(4) ) {
@@ -899,7 +899,7 @@ public class GameSession : IAppEventHandler {
             // The bonus per orb uses the multiplier at the moment of finishing.
             int specialBonus = Table.GetSpecialBonus() * multiplier;
             
-            for ( int i = 0; i < 12; i++ ) {
+            for ( int i = 0; i < Table.MaxSquares; i++ ) {
                 Square square = table.GetSquare( i );
                 
                 for ( int j = 0; j < 4; j++ ) {
@@ -937,7 +937,7 @@ public class GameSession : IAppEventHandler {
             
             int uberBonus = Table.GetUberBonus() * multiplier;
             
-            for ( int i = 0; i < 12; i++ ) {
+            for ( int i = 0; i < Table.MaxSquares; i++ ) {
                 Square square = table.GetSquare( i );
                 
                 for ( int j = 0; j < 4; j++ ) {
@@ -1339,7 +1339,7 @@ public class GameSession : IAppEventHandler {
     public int CountOrbs() {
         int count = 0;
         
-        for ( int i = 0; i < 12; i++ ) {
+        for ( int i = 0; i < Table.MaxSquares; i++ ) {
             count += table.GetSquare(i).CountOrbs();
         }
         
