@@ -49,7 +49,7 @@ public class Achievements {
 			int val = 0;
 			while(afterLastPos < achievs.Length && char.IsDigit(achievs[afterLastPos])) {
 				val *= 10;
-				val += (int)(achievs[afterLastPos]-48);
+				val += achievs[afterLastPos]-48;
 				afterLastPos++;
 			}
 			afterLastPos++;

@@ -165,10 +165,10 @@ public class Orb : OrbInfo {
 			return changed;
 		}
 		bool lastChanged = (state == lastState || last.Apply(state));
-		OrbInfo state2 = last;
+		OrbInfo played = last;
 		last = null;
 		lastState = AppEventType.None;
-		SetState(state2.type, state2.feature, state2.counter);
+		SetState(played.type, played.feature, played.counter);
 		return lastChanged;
 	}
 
