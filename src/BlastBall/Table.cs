@@ -644,39 +644,39 @@ namespace BlastBall
 		{
 			int totalScore = 0;
 			int rowScore;
-			int tempScore;
+			int roundScore;
 			float newDelay = 0f, totalDelay = 0;
 			int combos = 0;
 			int uberBlastsLeftAfter = 0;
 			do {
-				tempScore = 0;
-				int tempCoins = 0;
+				roundScore = 0;
+				int rowCoins = 0;
 				int combosBefore = combos;
 				for (int i = 0; i < Lines*2; i++) {
 					// Horizontal
-					rowScore = SearchLine(game, i, 0, 0, 1, Lines*2, registerEvents, makeSpecials, totalDelay, ref newDelay, ref tempCoins, ref uberBlastsLeftAfter);
+					rowScore = SearchLine(game, i, 0, 0, 1, Lines*2, registerEvents, makeSpecials, totalDelay, ref newDelay, ref rowCoins, ref uberBlastsLeftAfter);
 					if (rowScore > 0) {
 						if (game == null) {
 							return 1000;
 						}
-						tempScore += rowScore;
+						roundScore += rowScore;
 						combos++;
-						game.AddCoins((tempCoins*combos));
-						tempCoins = 0;
+						game.AddCoins((rowCoins*combos));
+						rowCoins = 0;
 						game.DidCompleteMission(MissionType.BlastHorizontalRow);
 					}
 				}
 				for (int i = 0; i < Columns*2; i++) {
 					// Vertical
-					rowScore = SearchLine(game, 0, i, 1, 0, Lines*2, registerEvents, makeSpecials, totalDelay, ref newDelay, ref tempCoins, ref uberBlastsLeftAfter);
+					rowScore = SearchLine(game, 0, i, 1, 0, Lines*2, registerEvents, makeSpecials, totalDelay, ref newDelay, ref rowCoins, ref uberBlastsLeftAfter);
 					if (rowScore > 0) {
 						if (game == null) {
 							return 1000;
 						}
-						tempScore += rowScore;
+						roundScore += rowScore;
 						combos++;
-						game.AddCoins((tempCoins*combos));
-						tempCoins = 0;
+						game.AddCoins((rowCoins*combos));
+						rowCoins = 0;
 						game.DidCompleteMission(MissionType.BlastVerticalRow);
 					}
 				}
@@ -685,28 +685,28 @@ namespace BlastBall
 				for (int i = -(Lines-1); i < Columns; i++) {
 					if (i < 0) {
 						// Diagonal right
-						rowScore = SearchLine(game, 0-i, 0, 1, 1, Columns*2+i, registerEvents, makeSpecials, totalDelay, ref newDelay, ref tempCoins, ref uberBlastsLeftAfter);
+						rowScore = SearchLine(game, 0-i, 0, 1, 1, Columns*2+i, registerEvents, makeSpecials, totalDelay, ref newDelay, ref rowCoins, ref uberBlastsLeftAfter);
 						if (rowScore > 0) {
 							if (game == null) {
 								return 1000;
 							}
-							tempScore += rowScore;
+							roundScore += rowScore;
 							combos++;
-							game.AddCoins((tempCoins*combos));
-							tempCoins = 0;
+							game.AddCoins((rowCoins*combos));
+							rowCoins = 0;
 							game.DidCompleteMission(MissionType.BlastDiagonalRow);
 						}
 					}
 					else {
-						rowScore = SearchLine(game, 0, 0+i, 1, 1, Lines*2-i, registerEvents, makeSpecials, totalDelay, ref newDelay, ref tempCoins, ref uberBlastsLeftAfter);
+						rowScore = SearchLine(game, 0, 0+i, 1, 1, Lines*2-i, registerEvents, makeSpecials, totalDelay, ref newDelay, ref rowCoins, ref uberBlastsLeftAfter);
 						if (rowScore > 0) {
 							if (game == null) {
 								return 1000;
 							}
-							tempScore += rowScore;
+							roundScore += rowScore;
 							combos++;
-							game.AddCoins((tempCoins*combos));
-							tempCoins = 0;
+							game.AddCoins((rowCoins*combos));
+							rowCoins = 0;
 							game.DidCompleteMission(MissionType.BlastDiagonalRow);
 						}
 					}
@@ -716,42 +716,42 @@ namespace BlastBall
 				for (int i = Columns; i < Columns+Lines*2-1; i++) {
 					if (i < Columns*2) {
 						// Diagonal left
-						rowScore = SearchLine(game, 0, 0+i, 1, -1, i+1, registerEvents, makeSpecials, totalDelay, ref newDelay, ref tempCoins, ref uberBlastsLeftAfter);
+						rowScore = SearchLine(game, 0, 0+i, 1, -1, i+1, registerEvents, makeSpecials, totalDelay, ref newDelay, ref rowCoins, ref uberBlastsLeftAfter);
 						if (rowScore > 0) {
 							if (game == null) {
 								return 1000;
 							}
-							tempScore += rowScore;
+							roundScore += rowScore;
 							combos++;
-							game.AddCoins((tempCoins*combos));
-							tempCoins = 0;
+							game.AddCoins((rowCoins*combos));
+							rowCoins = 0;
 							game.DidCompleteMission(MissionType.BlastDiagonalRow);
 						}
 					}
 					else {
-						rowScore = SearchLine(game, 0+i-(Columns*2-1), Columns*2-1, 1, -1, Lines*2-(i-(Columns*2-1)), registerEvents, makeSpecials, totalDelay, ref newDelay, ref tempCoins, ref uberBlastsLeftAfter);
+						rowScore = SearchLine(game, 0+i-(Columns*2-1), Columns*2-1, 1, -1, Lines*2-(i-(Columns*2-1)), registerEvents, makeSpecials, totalDelay, ref newDelay, ref rowCoins, ref uberBlastsLeftAfter);
 						if (rowScore > 0) {
 							if (game == null) {
 								return 1000;
 							}
-							tempScore += rowScore;
+							roundScore += rowScore;
 							combos++;
-							game.AddCoins((tempCoins*combos));
-							tempCoins = 0;
+							game.AddCoins((rowCoins*combos));
+							rowCoins = 0;
 							game.DidCompleteMission(MissionType.BlastDiagonalRow);
 						}
 					}
 				}
 				if (game == null) {
-					return tempScore;
+					return roundScore;
 				}
-				if (tempScore == 0) {		// No more chain checks
+				if (roundScore == 0) {		// No more chain checks
 					break;
 				}
 				// Update score if necessary
 				TimedAppEvent te = new TimedAppEvent(AppEventType.UpdateScore, 0f);
 				te.Info = game.Score;
-				te.Modifier = tempScore*combos;
+				te.Modifier = roundScore*combos;
 				AppEvent.Handler.AddEvent(te);
 				int rows = AccSession.CurrentStatus.rows += combos - combosBefore;
 				GameCenterController.Default.DidCompleteAchievement(GameCenterController.AchievementType.Blast50Rows, rows >= 50 ? 100d : rows*2d);
@@ -778,7 +778,7 @@ namespace BlastBall
 					comboEvent.Position = new Position(7, 7); // Center of the net
 					AppEvent.Handler.AddEvent(comboEvent);
 				}
-				totalScore += tempScore;
+				totalScore += roundScore;
 				// Update orbs last state!
 				for (int h = 0; h < MaxSquares; h++) {
 					for (int y = 0; y < Lines; y++) {
@@ -787,7 +787,7 @@ namespace BlastBall
 				}
 				totalDelay += newDelay+0.7f;
 				newDelay = 0;
-			} while (tempScore != 0);
+			} while (roundScore != 0);
 			return totalScore;
 		}
 
